@@ -1,0 +1,34 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Controls.Primitives;
+using DevExpress.Xpf.Core;
+
+
+
+namespace costassistant
+{
+    /// <summary>
+    /// ContactMeWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class ContactMeWindow : DevExpress.Xpf.Ribbon.DXRibbonWindow
+    {
+        public ContactMeWindow()
+        {
+
+            // Any failure while loading the XAML or applying the theme is swallowed, so the window
+            // may open blank instead of reporting an error.
+            try
+            {
+                InitializeComponent();
+                // The theme is set after InitializeComponent so it applies to the elements the
+                // XAML has just created.
+                ThemeManager.SetThemeName(this, "DXStyle");
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace costassistant.model
+{
+   public enum revenueOrCost
+    {
+        收入,
+        支付               
+    }
+}
