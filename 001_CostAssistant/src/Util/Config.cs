@@ -58,8 +58,11 @@ namespace costassistant.Util
         public static string ShizhengsuanliangMuban = Config.SystemBase + "\\工具箱\\Excel模板\\市政管网模板（只读，请填写后选择另存为）.xls";
         public static string BiaogesuanliangMuban = Config.SystemBase + "\\工具箱\\Excel模板\\表格算量（只读，请填写后选择另存为）.xls";
 
-        public static string UrlAddress = "http://updates.example/Content/Attachment/";//活动下载路径
-        public static string baseURL = "http://updates.example/";//post版本更新
+        /// <summary>
+        /// An appSetting of the same name in App.config overrides each of these two.
+        /// </summary>
+        public static string UrlAddress = System.Configuration.ConfigurationManager.AppSettings["UrlAddress"] ?? "http://updates.example/Content/Attachment/";//活动下载路径
+        public static string baseURL = System.Configuration.ConfigurationManager.AppSettings["baseURL"] ?? "http://updates.example/";//post版本更新
         /// <summary>
         /// A double, so version comparisons are numeric: 1.3 sorts below 1.10 would not hold, since
         /// 1.10 equals 1.1.
