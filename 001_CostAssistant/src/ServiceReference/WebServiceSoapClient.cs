@@ -8,6 +8,7 @@ namespace CostAssistant.ServiceReference {
         public WebServiceSoapClient() {
         }
         
+#if NETFRAMEWORK // WCF for .NET, which the tests use, names no endpoint configuration.
         public WebServiceSoapClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
@@ -19,6 +20,7 @@ namespace CostAssistant.ServiceReference {
         public WebServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
+#endif
         
         public WebServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
