@@ -15,7 +15,6 @@ using System.Windows.Threading;
 using WelriVex;
 using costassistant;
 using costassistant.Util;
-using CostAssistant.DAO;
 using CostAssistant.model;
 using CostAssistant.ServiceReference;
 using DevExpress.Xpf.Core;

@@ -1,7 +1,6 @@
 using costassistant.Util;
 using CostAssistant;
 using CostAssistant.ServiceReference;
-using CostAssistant.symbol;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

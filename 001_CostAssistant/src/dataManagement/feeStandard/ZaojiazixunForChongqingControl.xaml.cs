@@ -1,4 +1,3 @@
-using costassistant.utlis;
 using System;
 using System.Text.RegularExpressions;
 using System.Windows;

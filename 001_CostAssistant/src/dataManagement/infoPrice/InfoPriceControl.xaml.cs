@@ -19,29 +19,13 @@ using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Windows.Media.Effects;
 using DevExpress.Xpf.LayoutControl;
-using costassistant.wpfhelp;
-using costassistant.Interfaces;
-using costassistant.dataManagement.cailiaochaiFenyaji;
-using costassistant.excel;
-using costassistant.src.main;
-using costassistant.src.mydialog;
 using costassistant.Util;
-using costassistant.wpfhelp.mydialog;
 using DevExpress.Xpf.Editors;
-using costassistant.sciTech;
-using costassistant.wpfhelp.mydialog.AttributeValue;
-using CostAssistant.src.others.wps;
-using costassistant.graphic;
-using costassistant.wpfhelp.WindowsUI;
-using CostAssistant.loginandreg;
-using costassistant.market.proclamation;
-using costassistant.market.bidsDocument;
 using costassistant.toolbox.shizhengsuanliang;
 using NPOI.Util;
 using NPOI.HSSF.Util;
 using NPOI.SS.Formula;
 using NPOI.SS.Formula.Eval;
-using costassistant.huizong;
 
 namespace costassistant.dataManagement.infoPrice
 {

@@ -217,90 +217,90 @@ namespace costassistant.homePage.projectManagement
                         ICell cell1 = row.CreateCell(cellNum++);
                         // The first column is a running number starting at 1, not a database ID.
                         cell1.SetCellValue(i + 1);
-                        cell1.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell1.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell1.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell1.CellStyle.BorderLeft = BorderStyle.THIN;
-                        cell1.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                        cell1.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+                        cell1.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell1.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell1.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell1.CellStyle.BorderLeft = BorderStyle.Thin;
+                        cell1.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        cell1.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
                         // 项目名称
                         ICell cell2 = row.CreateCell(cellNum++);
                         cell2.SetCellValue(Convert.ToString(memberData[i].projectName));
-                        cell2.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell2.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell2.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell2.CellStyle.BorderLeft = BorderStyle.THIN;
-                        cell2.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                        cell2.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+                        cell2.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell2.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell2.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell2.CellStyle.BorderLeft = BorderStyle.Thin;
+                        cell2.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        cell2.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
                         // 委托方
                         ICell cell3 = row.CreateCell(cellNum++);
                         cell3.SetCellValue(Convert.ToString(memberData[i].consigner));
-                        cell3.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell3.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell3.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell3.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell3.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell3.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell3.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell3.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 承接方
                         ICell cell4 = row.CreateCell(cellNum++);
                         cell4.SetCellValue(Convert.ToString(memberData[i].chengjiefang));
-                        cell4.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell4.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell4.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell4.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell4.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell4.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell4.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell4.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 资料类型
                         ICell cell5 = row.CreateCell(cellNum++);
                         cell5.SetCellValue(Convert.ToString(memberData[i].ziliaoleixing));
-                        cell5.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell5.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell5.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell5.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell5.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell5.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell5.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell5.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 费用
                         ICell cell6 = row.CreateCell(cellNum++);
                         // Amounts are written as text cells, so Excel treats them as strings
                         // rather than numbers.
                         cell6.SetCellValue(Convert.ToString(memberData[i].feiyong));
-                        cell6.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell6.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell6.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell6.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell6.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell6.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell6.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell6.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 已回
                         ICell cell7 = row.CreateCell(cellNum++);
                         cell7.SetCellValue(Convert.ToString(memberData[i].payment));
-                        cell7.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell7.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell7.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell7.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell7.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell7.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell7.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell7.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 未回
                         ICell cell8 = row.CreateCell(cellNum++);
                         cell8.SetCellValue(Convert.ToString(memberData[i].unpayment));
-                        cell8.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell8.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell8.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell8.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell8.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell8.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell8.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell8.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 提交日期
                         ICell cell9 = row.CreateCell(cellNum++);
                         cell9.SetCellValue(Convert.ToString(memberData[i].tijiaoriqi));
-                        cell9.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell9.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell9.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell9.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell9.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell9.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell9.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell9.CellStyle.BorderLeft = BorderStyle.Thin;
 
                         // 备注
                         ICell cell10 = row.CreateCell(cellNum++);
                         // This is the last exported field, so the sheet fills columns A to J.
                         // ziliaoneirong appears in the grid but is not written.
                         cell10.SetCellValue(Convert.ToString(memberData[i].beizhu));
-                        cell10.CellStyle.BorderBottom = BorderStyle.THIN;
-                        cell10.CellStyle.BorderTop = BorderStyle.THIN;
-                        cell10.CellStyle.BorderRight = BorderStyle.THIN;
-                        cell10.CellStyle.BorderLeft = BorderStyle.THIN;
+                        cell10.CellStyle.BorderBottom = BorderStyle.Thin;
+                        cell10.CellStyle.BorderTop = BorderStyle.Thin;
+                        cell10.CellStyle.BorderRight = BorderStyle.Thin;
+                        cell10.CellStyle.BorderLeft = BorderStyle.Thin;
                     }
 
                     // The workbook is written to the temporary path first and copied to the user's

@@ -5,17 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
-using costassistant.src.projectManagement.fillBasic;
 using CostAssistant;
-using CostAssistant.src.mydialog;
 using CostAssistant.Util;
 using costassistant;
-using costassistant.dataManagement.shuilifang.common;
-using costassistant.dataManagement.shuilifang.cuTou;
-using costassistant.dataManagement.shuilifang.shuiMianSha;
-using costassistant.dataManagement.shuilifang.ShuiZhuShiSha;
-using costassistant.excel.standExcelToEveryoneExcel.neededwindowgrid;
-using costassistant.toolbox.shizhengsuanliang.guanwanggongchengliang.basic;
 using costassistant.Util;
 
 namespace costassistant.toolbox.shizhengsuanliang

@@ -3,7 +3,7 @@ using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using costassistant.toolbox.wanggetu;
+using costassistant.toolbox.wanggetufang;
 
 namespace costassistant.toolbox.wanggetufang
 {
