@@ -213,6 +213,8 @@ namespace CostAssistant
             try
             {
 
+                costassistant.Util.LocalData.Ensure();
+
                 #region 判断登录情况，确定是否需要重新登录
                 CostAssistant.ServiceReference.User user = GetLastLoginUser();
                 if (user == null)
@@ -238,79 +240,13 @@ namespace CostAssistant
 
 
                             // 更新本地登陆时间
-                            SQLiteConnection conn = costassistant.Util.SqliteHelp.getConnection();
-                            SQLiteTransaction trans = null;
-                            try
+                            if (!SaveLoginUser(resultUser))
                             {
-                                SQLiteCommand command = conn.CreateCommand();
-                                SQLiteDataReader sqliteReader = null;
-                                trans = conn.BeginTransaction();  //增添 事务的处理
-
-                                command.CommandText = "delete from T_User where ID = @ID";
-                                command.Parameters.AddWithValue("@ID", resultUser.ID);
-                                command.ExecuteNonQuery();
-                                command.Parameters.Clear();
-
-                                command.CommandText = "insert into T_User values(@ID, @Phone, @Pwd, @Nick, @CreateTime, @LastLoginTime, @Point, @UserLevel, @HeadImg, @Email, @Mark, @Gender, @token, @InviteCode, @Image)";
-                                command.Parameters.AddWithValue("@ID", resultUser.ID);
-                                command.Parameters.AddWithValue("@Phone", resultUser.Phone ?? "");
-                                command.Parameters.AddWithValue("@Pwd", resultUser.Pwd ?? "");
-                                command.Parameters.AddWithValue("@Nick", resultUser.Nick ?? "");
-                                command.Parameters.AddWithValue("@CreateTime", resultUser.CreateTime.ToString());
-                                command.Parameters.AddWithValue("@LastLoginTime", resultUser.LastLoginTime.ToString("yyyy-MM-dd HH:mm:ss"));
-                                command.Parameters.AddWithValue("@Point", resultUser.Point);
-                                command.Parameters.AddWithValue("@UserLevel", resultUser.UserLevel ?? "");
-                                command.Parameters.AddWithValue("@HeadImg", resultUser.HeadImg ?? "");
-                                command.Parameters.AddWithValue("@Email", resultUser.Email ?? "");
-                                command.Parameters.AddWithValue("@Mark", resultUser.Mark ?? "");
-                                command.Parameters.AddWithValue("@Gender", resultUser.Gender ?? "");
-                                command.Parameters.AddWithValue("@token", resultUser.token ?? "");
-                                command.Parameters.AddWithValue("@InviteCode", resultUser.InviteCode ?? "");
-                                command.Parameters.AddWithValue("@Image", resultUser.Image ?? "");
-                                command.ExecuteNonQuery();
-                                command.Parameters.Clear();
-
-                                command.CommandText = "update T_User set lastLoginTime = @lastLoginTime where ID = @ID";
-                                command.Parameters.AddWithValue("@lastLoginTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-                                command.Parameters.AddWithValue("@ID", resultUser.ID);
-                                command.ExecuteNonQuery();
-                                trans.Commit();//增添 事务的处理
-
-
-                            }
-                            catch (Exception ex)
-                            {
-                                MessageBox.Show("更新本地登录信息出错！");
-                                trans.Rollback();  //增添 事务的处理
                                 Application.Current.Shutdown();
                                 return;
                             }
-                            finally
-                            {
-                                costassistant.Util.SqliteHelp.closeConnection();
-                            }
 
-                            #region 进行数据同步更新
-                            costassistant.TutorialFormBase tuto = new costassistant.TutorialFormBase();
-                            tuto.CreateWaitDialog("正在进行数据同步，请稍后...");
-                            syncData.SyncData syncDataClass = new syncData.SyncData();
-                            System.Threading.Thread myThread1 = new Thread(new ThreadStart(syncDataClass.syncAllForLogin));
-                            myThread1.Name = "syncData";
-                            myThread1.Start();
-                            while (myThread1.ThreadState != System.Threading.ThreadState.Stopped)
-                            {
-                                Thread.Sleep(10);
-                            }
-                            if (syncDataClass.isSyncSuccessForLogin)
-                            {
-                                tuto.DoClose();
-                            }
-                            else
-                            {
-                                tuto.DoClose();
-                                MessageBox.Show("数据同步失败！");
-                            }
-                            #endregion
+                            SyncForLogin();
                             this.StartupUri = new Uri("MainWindow.xaml", UriKind.Relative);
                             costassistant.MainWindow.LoginUser = resultUser;  //获得登录用户信息
 
@@ -347,6 +283,93 @@ namespace CostAssistant
             {
                 MessageBox.Show(ex.Message);
             }
+        }
+
+        /// <summary>
+        /// 把登录返回的用户存入本地 T_User（先删后插，最后登录时间为现在）；App 启动与 LoginWindow 共用
+        /// </summary>
+        /// <returns>写入是否成功</returns>
+        internal static bool SaveLoginUser(CostAssistant.ServiceReference.User resultUser)
+        {
+            SQLiteConnection conn = costassistant.Util.SqliteHelp.getConnection();
+            SQLiteTransaction trans = null;
+            try
+            {
+                SQLiteCommand command = conn.CreateCommand();
+                SQLiteDataReader sqliteReader = null;
+                trans = conn.BeginTransaction();  //增添 事务的处理
+
+                command.CommandText = "delete from T_User where ID = @ID";
+                command.Parameters.AddWithValue("@ID", resultUser.ID);
+                command.ExecuteNonQuery();
+                command.Parameters.Clear();
+
+                command.CommandText = "insert into T_User values(@ID, @Phone, @Pwd, @Nick, @CreateTime, @LastLoginTime, @Point, @UserLevel, @HeadImg, @Email, @Mark, @Gender, @token, @InviteCode, @Image)";
+                command.Parameters.AddWithValue("@ID", resultUser.ID);
+                command.Parameters.AddWithValue("@Phone", resultUser.Phone ?? "");
+                command.Parameters.AddWithValue("@Pwd", resultUser.Pwd ?? "");
+                command.Parameters.AddWithValue("@Nick", resultUser.Nick ?? "");
+                command.Parameters.AddWithValue("@CreateTime", resultUser.CreateTime.ToString());
+                command.Parameters.AddWithValue("@LastLoginTime", resultUser.LastLoginTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                command.Parameters.AddWithValue("@Point", resultUser.Point);
+                command.Parameters.AddWithValue("@UserLevel", resultUser.UserLevel ?? "");
+                command.Parameters.AddWithValue("@HeadImg", resultUser.HeadImg ?? "");
+                command.Parameters.AddWithValue("@Email", resultUser.Email ?? "");
+                command.Parameters.AddWithValue("@Mark", resultUser.Mark ?? "");
+                command.Parameters.AddWithValue("@Gender", resultUser.Gender ?? "");
+                command.Parameters.AddWithValue("@token", resultUser.token ?? "");
+                command.Parameters.AddWithValue("@InviteCode", resultUser.InviteCode ?? "");
+                command.Parameters.AddWithValue("@Image", resultUser.Image ?? "");
+                command.ExecuteNonQuery();
+                command.Parameters.Clear();
+
+                command.CommandText = "update T_User set lastLoginTime = @lastLoginTime where ID = @ID";
+                command.Parameters.AddWithValue("@lastLoginTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                command.Parameters.AddWithValue("@ID", resultUser.ID);
+                command.ExecuteNonQuery();
+                trans.Commit();//增添 事务的处理
+
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("更新本地登录信息出错！");
+                trans.Rollback();  //增添 事务的处理
+                return false;
+            }
+            finally
+            {
+                costassistant.Util.SqliteHelp.closeConnection();
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 登录后的数据同步：在工作线程上运行，界面线程等待，期间显示等待对话框
+        /// </summary>
+        internal static void SyncForLogin()
+        {
+            #region 进行数据同步更新
+            costassistant.TutorialFormBase tuto = new costassistant.TutorialFormBase();
+            tuto.CreateWaitDialog("正在进行数据同步，请稍后...");
+            syncData.SyncData syncDataClass = new syncData.SyncData();
+            System.Threading.Thread myThread1 = new Thread(new ThreadStart(syncDataClass.syncAllForLogin));
+            myThread1.Name = "syncData";
+            myThread1.Start();
+            while (myThread1.ThreadState != System.Threading.ThreadState.Stopped)
+            {
+                Thread.Sleep(10);
+            }
+            if (syncDataClass.isSyncSuccessForLogin)
+            {
+                tuto.DoClose();
+            }
+            else
+            {
+                tuto.DoClose();
+                MessageBox.Show("数据同步失败！");
+            }
+            #endregion
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Part of the stand-in for the real web server (see Program.cs): the operations of the programs'
 // WebServiceSoap contract. Those that a program calls do their work on the Store; the others throw.
 using System;
+using System.ServiceModel;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -160,19 +161,24 @@ namespace WebService
         {
             lock (store)
             {
-                return new GridDataResultOfAttachmentCategory { items = store.ByToken(token) == null ? new AttachmentCategory[0] : store.categories };
+                if (store.ByToken(token) == null)
+                    throw new FaultException("登录已失效，请重新登录");
+                return new GridDataResultOfAttachmentCategory { items = store.categories };
             }
         }
 
         /// <summary>
-        /// Nothing is bought here: the list holds only what /test/purchase recorded.
+        /// Nothing is bought here: the list holds only what /test/purchase recorded. A token that no
+        /// login gave is refused with a fault.
         /// </summary>
         public GridDataResultOfUser_Product_Mapping GetProductByToken(string token)
         {
             lock (store)
             {
                 Store.Account account = store.ByToken(token);
-                return new GridDataResultOfUser_Product_Mapping { items = account == null ? new User_Product_Mapping[0] : store.PurchasesOf(account).ToArray() };
+                if (account == null)
+                    throw new FaultException("登录已失效，请重新登录");
+                return new GridDataResultOfUser_Product_Mapping { items = store.PurchasesOf(account).ToArray() };
             }
         }
 
