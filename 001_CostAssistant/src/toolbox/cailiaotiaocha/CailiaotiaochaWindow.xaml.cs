@@ -31,7 +31,7 @@ namespace costassistant.toolbox.cailiaotiaocha
                 // 为此窗口指定样式
                 ThemeManager.SetThemeName(this, "DXStyle");
                 // The title shows the save path read from CailiaotiaochaControl when the window is
-                // built, and it does not change after that.
+                // built; the control sets it again when it saves or opens a file.
                 this.Title = "材料调差--" + CailiaotiaochaControl.saveToDiskPath;
                 // Without this handler, instance would keep pointing at a closed window, and Show
                 // on it would fail.
