@@ -91,7 +91,7 @@ namespace costassistant.syncData
                                 SubjectsType = dataReader[11].ToString(),
                                 Miniature = dataReader[12].ToString(),
                                 CreateTime = DateTime.Parse(dataReader[13].ToString()),
-                                Payment = dataReader.GetFloat(16),
+                                Payment = dataReader.GetFloat(17),
                                 UUID = dataReader[0].ToString(),
                                 Del = true
                             };
@@ -114,7 +114,7 @@ namespace costassistant.syncData
                                 SubjectsType = dataReader[11].ToString(),
                                 Miniature = dataReader[12].ToString(),
                                 CreateTime = DateTime.Parse(dataReader[13].ToString()),
-                                Payment = dataReader.GetFloat(16),
+                                Payment = dataReader.GetFloat(17),
                                 UUID = dataReader[0].ToString(),
                                 Del = false
                             };

@@ -49,6 +49,7 @@ namespace costassistant.homePage.projectManagement
                 this.projectUpdate = projectUpdate;
                 loadPartner();
                 loadConsigner();
+                loadInfoType();
                 initProject();
 
             }
