@@ -7,7 +7,7 @@ namespace CostAssistant.model
     /// breaks reading data saved before the rename.
     /// </summary>
     [System.Serializable]
-    class T_Project{
+    public class T_Project{
 
         private string _ID;
         private string _Name;
