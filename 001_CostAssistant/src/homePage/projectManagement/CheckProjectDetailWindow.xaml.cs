@@ -19,7 +19,8 @@ namespace costassistant.homePage.projectManagement
     public partial class CheckProjectDetailWindow : Window
     {
         /// <summary>
-        /// Shared by all instances through a static field; nothing shown sets or reads it.
+        /// The project to show: the project list sets it before opening this window, and setData
+        /// reads it.
         /// </summary>
         public static Project_Temp project_temp;
 
@@ -67,9 +68,75 @@ namespace costassistant.homePage.projectManagement
                 SqliteHelp.closeConnection();
             }
         }
+        /// <summary>
+        /// Shows project_temp's project and up to five of its partners, read from T_Project and
+        /// T_ProjectUserMapping as ProjectUpdateControl.initProject reads them.
+        /// </summary>
         private void setData()
         {
-         
+            SQLiteConnection Connection = SqliteHelp.getConnection();
+            try
+            {
+                SQLiteCommand command = Connection.CreateCommand();
+                SQLiteDataReader reader = null;
+                command.CommandText = "SELECT T_Project.Name, T_Project.Consigner, T_Project.Unit, T_Project.CommitDate, T_Project.Text, T_Project.ProgressState, T_Project.ContractAmount, T_Project.Mark, T_Project.SubjectsType, T_Project.Miniature, T_Project.Payment, T_InfoType.Name FROM T_Project, T_InfoType WHERE T_Project.DataType = T_InfoType.ID AND T_Project.ID = @projectId AND T_InfoType.UserID = @userId AND T_Project.UserId = @userId";
+                command.Parameters.AddWithValue("@projectId", project_temp.ProjectId);
+                command.Parameters.AddWithValue("@userId", MainWindow.LoginUser.ID);
+                reader = command.ExecuteReader();
+                if (reader.Read())
+                {
+                    projectName_input.Text = reader.GetString(0);
+                    consigner_input.Text = reader.GetString(1);
+                    showInComboBox(units_input, reader.GetString(2));
+                    commitDate_input.Text = reader.GetString(3);
+                    text_input.Text = reader.GetString(4);
+                    showInComboBox(progressState_input, reader.GetString(5));
+                    ContractAmount_input.Text = reader.GetDouble(6).ToString();
+                    mark_input.Text = reader.GetString(7);
+                    showInComboBox(subjectsType_input, reader.GetString(8));
+                    miniature_input.Text = reader.GetString(9);
+                    showInComboBox(CashBack_input, reader.GetDouble(10).ToString());
+                    showInComboBox(dataType_input, reader.GetString(11));
+                }
+                reader.Close();
+                command.CommandText = "select T_ProjectUser.Name, Cost, Payment from T_ProjectUser, T_ProjectUserMapping where T_ProjectUser.ID = T_ProjectUserMapping.ProjectUser and T_ProjectUser.IsDel='否' and T_ProjectUserMapping.IsDel='否' and T_ProjectUserMapping.Project=@projectId and T_ProjectUser.UserId = @userId and T_ProjectUserMapping.UserId = @userId";
+                reader = command.ExecuteReader();
+                TextBox[] names = { partner1Name_input, partner2Name_input, partner3Name_input, partner4Name_input, partner5Name_input };
+                TextBox[] costs = { partner1Percentage_input, partner2Percentage_input, partner3Percentage_input, partner4Percentage_input, partner5Percentage_input };
+                ComboBox[] payments = { partner1Payment_input, partner2Payment_input, partner3Payment_input, partner4Payment_input, partner5Payment_input };
+                for (int i = 0; i < names.Length && reader.Read(); i++)
+                {
+                    names[i].Text = reader.GetString(0);
+                    costs[i].Text = reader.GetDouble(1).ToString();
+                    showInComboBox(payments[i], reader.GetDouble(2).ToString());
+                }
+                reader.Close();
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+            finally
+            {
+                SqliteHelp.closeConnection();
+            }
+        }
+
+        /// <summary>
+        /// Selects the item showing value, adding it when the box has none.
+        /// </summary>
+        private static void showInComboBox(ComboBox box, string value)
+        {
+            foreach (object item in box.Items)
+            {
+                ComboBoxItem comboBoxItem = item as ComboBoxItem;
+                if (value.Equals(comboBoxItem == null ? item : comboBoxItem.Content))
+                {
+                    box.SelectedItem = item;
+                    return;
+                }
+            }
+            box.SelectedIndex = box.Items.Add(value);
         }
         /// <summary>
         /// Swaps in the highlighted background; the path is relative, so the image must be
@@ -108,7 +175,7 @@ namespace costassistant.homePage.projectManagement
 
         private void updateProject_MouseUp(object sender, MouseButtonEventArgs e)
         {
-           
+            Close();
         }
     }
 }
