@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using CostAssistant;
 using CostAssistant.register;
 using CostAssistant.ServiceReference;
+using costassistant.homePage.projectManagement;
 using costassistant.Util;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Ribbon;
@@ -38,6 +39,7 @@ namespace costassistant
                 instance = this;
                 nick_label.Content = LoginUser.Nick;
                 SetHeaderImg();
+                ShowPage(new ProjectListControl());
             }
             catch (Exception ex)
             {
@@ -81,6 +83,11 @@ namespace costassistant
         private void header_Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // UserInfoWindow joins with the tools it checks
+        }
+
+        private void projectManagement_Click(object sender, RoutedEventArgs e)
+        {
+            ShowPage(new ProjectListControl());
         }
 
         private void syncData_Click(object sender, RoutedEventArgs e)
