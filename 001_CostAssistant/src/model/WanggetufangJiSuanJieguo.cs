@@ -1,7 +1,6 @@
 using costassistant.Util;
 using System;
 using System.Windows;
-using System.Windows.Forms;
 using System.Data.SQLite;
 
 
