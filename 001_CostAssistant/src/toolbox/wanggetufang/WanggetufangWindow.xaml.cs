@@ -19,8 +19,8 @@ namespace costassistant.toolbox.wanggetufang
             {
                 InitializeComponent();
                 DevExpress.Xpf.Core.ThemeManager.SetThemeName(this, "DXStyle");
-                // The title takes the save path current at construction. Later changes to the path
-                // appear only in a newly built window.
+                // The title takes the save path current at construction; WanggetufangControl sets it
+                // again when it opens or saves a file.
                 this.Title = "网格土方--" + WanggetufangControl.saveToDiskPath;
                 this.Closed += WanggetufangWindow_Closed;
                 // This runs after InitializeComponent, so the window and its theme already exist
