@@ -380,7 +380,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio1 = 0.0035;
                     ratio2 = 0.0030;
                     ratio3 = 0.0025;
-                    ratio4 = 15;
+                    ratio4 = 0.0015;
                     ratio5 = 0.0012;
                     zixunleixing_select.Content = "当前选择：1.2 安装、装饰、维修";
                     shoufeijishu_label.Content = "概算工程造价（万元）：";
@@ -391,7 +391,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio1 = 0.0035;
                     ratio2 = 0.0030;
                     ratio3 = 0.0025;
-                    ratio4 = 15;
+                    ratio4 = 0.0015;
                     ratio5 = 0.0012;
                     zixunleixing_select.Content = "当前选择：2.1 建筑、市政、园林";
                     shoufeijishu_label.Content = "编制（审核）工程造价（万元）：";
