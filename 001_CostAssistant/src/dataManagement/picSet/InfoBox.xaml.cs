@@ -357,6 +357,8 @@ namespace costassistant.dataManagement.picSet
                 {
                     MessageBox.Show("打开文件失败，请确认文件是否有效！");
                 }
+                if (refreshListDataHanlder != null)
+                    refreshListDataHanlder();
             }
         }
     }
