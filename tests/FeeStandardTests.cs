@@ -12,4 +12,34 @@ public class FeeStandardTests
     {
         Assert.Equal(expected, new GongchengshejiZhixianneicha().getJijia(amount), 6);
     }
+
+    static readonly double[] rates = { 0.0017, 0.0015, 0.0012, 0.0009, 0.0008 };
+
+    [Theory]
+    [InlineData(0, 0)]
+    [InlineData(500, 0.85)]     // the upper bound of a band belongs to it
+    [InlineData(1200, 1.84)]    // 500 × .0017 + 500 × .0015 + 200 × .0012
+    [InlineData(12000, 12.5)]   // every band, the last one open
+    public void ZaojiazixunShoufeiAddsTheBandsUpToTheCost(double value, double expected)
+    {
+        Assert.Equal(expected, ZaojiazixunShoufei.Shoufei(rates, value), 6);
+    }
+
+    [Fact]
+    public void ZaojiazixunReportEndsAtTheCostAndTotals()
+    {
+        string baogao = ZaojiazixunShoufei.Baogao("1.1 建筑、市政、园林", "1200", rates, 1200);
+        Assert.Contains("1000----1200:    200 × 0.0012 = 0.24", baogao);
+        Assert.Contains("各项结果累计为：1.84（万元）", baogao);
+    }
+
+    [Fact]
+    public void EveryProvinceHasFiveRatesForEachServiceType()
+    {
+        foreach (var table in ZaojiazixunShoufei.Shengfen.Values)
+        {
+            Assert.Equal(ZaojiazixunShoufei.Leixing.Length, table.Feilv.Length);
+            Assert.All(table.Feilv, row => Assert.Equal(5, row.Length));
+        }
+    }
 }
