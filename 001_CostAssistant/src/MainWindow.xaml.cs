@@ -90,6 +90,11 @@ namespace costassistant
             ShowPage(new ProjectListControl());
         }
 
+        private void ziliaoguanli_Click(object sender, RoutedEventArgs e)
+        {
+            ShowPage(new costassistant.dataManagement.ZiliaoguanliControl());
+        }
+
         private void syncData_Click(object sender, RoutedEventArgs e)
         {
             ShowPage(new costassistant.syncData.SyncDataControl());
