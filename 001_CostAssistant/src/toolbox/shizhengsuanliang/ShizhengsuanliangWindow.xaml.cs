@@ -363,14 +363,16 @@ namespace costassistant.toolbox.shizhengsuanliang
 
         private void dXTabControl1_SelectionChanged(object sender, DevExpress.Xpf.Core.TabControlSelectionChangedEventArgs e)
         {
+            // Each tab's control is made the first time the tab is shown and then kept in it.
+            DXTabItem tab = dXTabControl1.SelectedTabItem;
             if( dXTabControl1.SelectedTabItem.Header.ToString()=="附件")
-            new ShizhengsuanliangFujianControl();
+            tab.Content = tab.Content ?? new ShizhengsuanliangFujianControl();
             if ( dXTabControl1.SelectedTabItem.Header.ToString()=="其他工程计算表")
-            new OddCaculateControl();
+            tab.Content = tab.Content ?? new OddCaculateControl();
             if ( dXTabControl1.SelectedTabItem.Header.ToString()=="图纸问题集")
-            new ProblemSetControl();
-            if (dXTabControl1.SelectedTabItem.Header.ToString() == "管网工程量")
-            new GuanwanggongchengliangControl();
+            tab.Content = tab.Content ?? new ProblemSetControl();
+            if (dXTabControl1.SelectedTabItem.Header.ToString() == "管网工程量" && shizhengsuanliangMainField.Children.Count == 0)
+            shizhengsuanliangMainField.Children.Add(new GuanwanggongchengliangControl());
         }
 
 
