@@ -82,7 +82,7 @@ namespace costassistant
 
         private void header_Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // UserInfoWindow joins with the tools it checks
+            new UserInfoWindow() { Owner = this }.ShowDialog();
         }
 
         private void projectManagement_Click(object sender, RoutedEventArgs e)
@@ -93,6 +93,11 @@ namespace costassistant
         private void ziliaoguanli_Click(object sender, RoutedEventArgs e)
         {
             ShowPage(new costassistant.dataManagement.ZiliaoguanliControl());
+        }
+
+        private void gongjuxiang_Click(object sender, RoutedEventArgs e)
+        {
+            ShowPage(new GongjuxiangControl());
         }
 
         private void syncData_Click(object sender, RoutedEventArgs e)
