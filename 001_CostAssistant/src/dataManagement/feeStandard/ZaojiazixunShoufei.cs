@@ -75,7 +75,7 @@ namespace costassistant.dataManagement.feeStandard
 
         //收费依据的文字：文件、区间和各类费率（贵州的收费依据窗口和云南、四川的提示框显示它）
         public static readonly Dictionary<string, string> YijuText = Shengfen.ToDictionary(p => p.Key, p =>
-            "依据：" + p.Value.Yiju + Environment.NewLine
+            "依据：" + p.Value.Yiju + "（本表费率为占位值，尚未按该文件核对，使用前请核对）" + Environment.NewLine
             + "收费区间（万元）：0-500、500-1000、1000-5000、5000-10000、10000以上，分段累进计算" + Environment.NewLine
             + string.Join(Environment.NewLine, Leixing.Select((l, i) => l + "（" + Jishu[i] + "）："
                 + string.Join("、", p.Value.Feilv[i].Select(r => Math.Round(r * 100, 4) + "%")))));
