@@ -35,11 +35,11 @@ public class SyncDataTests
     }
 
     [Fact]
-    public void LoginSyncFillsTheTablesAndKeepsDownloadedFiles()
+    public async System.Threading.Tasks.Task LoginSyncFillsTheTablesAndKeepsDownloadedFiles()
     {
         MainWindow.LoginUser = (User)client.Login("13800000001", "123456", "", "test").obj;
         string url = server.BaseUrl + "test/purchase?token=" + MainWindow.LoginUser.token + "&product=" + System.Uri.EscapeDataString("钢结构算量");
-        Assert.True(new HttpClient().PostAsync(url, null).Result.IsSuccessStatusCode);
+        Assert.True((await new HttpClient().PostAsync(url, null)).IsSuccessStatusCode);
         AttachmentCategory[] categories = client.GetAttachmentCategoryByToken(MainWindow.LoginUser.token).items;
         string path = categories[0].attachments[0].Path;
 
