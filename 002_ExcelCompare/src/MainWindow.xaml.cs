@@ -234,9 +234,12 @@ namespace ExcelCompare
             }
 
             // The grids are bound after the flags are set so that the template selectors read the
-            // final flag values when the cells are created.
+            // final flag values when the cells are created; a grid whose list was already bound
+            // gets the same list again, which rebuilds nothing, so Refresh makes its cells anew.
             dataGrid1.ItemsSource = dataList1;
             dataGrid2.ItemsSource = dataList2;
+            dataGrid1.Items.Refresh();
+            dataGrid2.Items.Refresh();
         }
 
         private void dataGrid1_ScrollChanged(object sender, ScrollChangedEventArgs e)

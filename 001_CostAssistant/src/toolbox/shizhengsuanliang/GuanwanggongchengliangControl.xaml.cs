@@ -62,7 +62,8 @@ namespace costassistant.toolbox.shizhengsuanliang
                 if (row != null)
                 {
                     GuanwangJisuan.jisuan(row);
-                    Dispatcher.BeginInvoke(new Action(() => guanwangGrid.View.Items.Refresh()));
+                    // Refresh throws while the next cell is already being edited (Tab): that edit's end redraws it
+                    Dispatcher.BeginInvoke(new Action(() => { try { guanwangGrid.View.Items.Refresh(); } catch (Exception) { } }));
                 }
             }
             catch (Exception)
