@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -87,7 +88,10 @@ namespace DevExpress.Xpf.Grid
 
             protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
             {
-                var presenter = new ContentPresenter { Content = new GridCellData(dataItem), ContentTemplateSelector = source.CellTemplateSelector };
+                var presenter = new ContentPresenter { ContentTemplateSelector = source.CellTemplateSelector };
+                // Follows the cell's row: the DataGrid reuses a row's cells for other items, so a
+                // GridCellData fixed to dataItem would show a stale row.
+                presenter.SetBinding(ContentPresenter.ContentProperty, new Binding("DataContext") { Source = cell, Converter = new CellDataConverter() });
                 // The template a ContentPresenter falls back to when there is no selector or it picks none.
                 presenter.Resources.Add(new DataTemplateKey(typeof(GridCellData)), textTemplate);
                 return presenter;
@@ -108,6 +112,13 @@ namespace DevExpress.Xpf.Grid
                 return null;
             }
         }
+    }
+
+    internal sealed class CellDataConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => new GridCellData(value);
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 
     /// <summary>What a column's CellTemplateSelector receives for a cell.</summary>
