@@ -31,6 +31,12 @@ namespace costassistant
                     waittingWindow.Closed += (sender, e) => Dispatcher.CurrentDispatcher.InvokeShutdown();
                     waittingWindow.Show();
                 }
+                catch (Exception ex)
+                {
+                    // Without a dialog the caller still goes on; nothing is left to run here.
+                    waittingWindow = null;
+                    return;
+                }
                 finally
                 {
                     created.Set();

@@ -59,29 +59,29 @@ namespace CostAssistant.syncData
                 foreach (User_Product_Mapping mapping in products)
                 {
                     Write(command, "DELETE FROM T_Product WHERE ID = @id", "@id", mapping.Product.ID);
-                    Write(command, "INSERT INTO T_Product VALUES(@id, @name)", "@id", mapping.Product.ID, "@name", mapping.Product.Name);
+                    Write(command, "INSERT INTO T_Product VALUES(@id, @name)", "@id", mapping.Product.ID, "@name", mapping.Product.Name ?? "");
                     Write(command, "INSERT INTO T_User_Product_Mapping VALUES(@userId, @product, @createTime, @limitTime)", "@userId", user.ID, "@product", mapping.Product.ID,
                         "@createTime", mapping.CreateTime.ToString("yyyy-MM-dd HH:mm:ss"), "@limitTime", mapping.LimitTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
                 Write(command, "DELETE FROM T_TempRegion");
                 foreach (TempRegion region in regions)
                 {
-                    Write(command, "INSERT INTO T_TempRegion VALUES(@id, @name, @pid)", "@id", region.ID, "@name", region.Name, "@pid", region.PID);
+                    Write(command, "INSERT INTO T_TempRegion VALUES(@id, @name, @pid)", "@id", region.ID, "@name", region.Name ?? "", "@pid", region.PID);
                 }
                 Write(command, "DELETE FROM T_AttachmentCategory");
                 Write(command, "DELETE FROM T_Attachment");
                 foreach (AttachmentCategory category in categories)
                 {
-                    Write(command, "INSERT INTO T_AttachmentCategory VALUES(@id, @name)", "@id", category.ID, "@name", category.Name);
+                    Write(command, "INSERT INTO T_AttachmentCategory VALUES(@id, @name)", "@id", category.ID, "@name", category.Name ?? "");
                     foreach (Attachment attachment in category.attachments ?? new Attachment[0])
                     {
                         string isFileDownloaded;
-                        if (!downloaded.TryGetValue(attachment.Path, out isFileDownloaded))
+                        if (!downloaded.TryGetValue(attachment.Path ?? "", out isFileDownloaded))
                         {
                             isFileDownloaded = "否";
                         }
                         Write(command, "INSERT INTO T_Attachment VALUES(@id, @name, @path, @icon, @isFileDownloaded, @category, @isTop, @sequence)",
-                            "@id", attachment.ID, "@name", attachment.Name, "@path", attachment.Path, "@icon", attachment.Icon ?? "",
+                            "@id", attachment.ID, "@name", attachment.Name ?? "", "@path", attachment.Path ?? "", "@icon", attachment.Icon ?? "",
                             "@isFileDownloaded", isFileDownloaded, "@category", category.ID, "@isTop", attachment.IsTop ? 1 : 0, "@sequence", attachment.Sequence);
                     }
                 }
