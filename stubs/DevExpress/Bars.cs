@@ -48,8 +48,14 @@ namespace DevExpress.Xpf.Bars
         internal static ContextMenu CreateContextMenu(IEnumerable<BarButtonItem> items)
         {
             var menu = new ContextMenu();
-            foreach (BarButtonItem item in items)
-                menu.Items.Add(item.CreateMenuItem());
+            // XAML builds FrameworkContentElements top-down: DXContextMenu is set while the PopupMenu's
+            // Items are still empty, so the items are read as the menu opens.
+            menu.Opened += (s, e) =>
+            {
+                menu.Items.Clear();
+                foreach (BarButtonItem item in items)
+                    menu.Items.Add(item.CreateMenuItem());
+            };
             return menu;
         }
     }

@@ -251,7 +251,7 @@ namespace CostAssistant.register
             // place.
             if (MainWindow.LoginUser.Image.Trim() != "")
             {
-                Image.Source = new BitmapImage(new Uri(costassistant.Util.Config.baseURL + "/Content/Attachment/" + MainWindow.LoginUser.Image, UriKind.RelativeOrAbsolute));
+                Image.Source = new BitmapImage(new Uri(costassistant.Util.Config.baseURL + "Content/Attachment/" + MainWindow.LoginUser.Image, UriKind.RelativeOrAbsolute));
             }
 
             // The main window's header picture is refreshed too, so both show the new avatar.
@@ -264,7 +264,7 @@ namespace CostAssistant.register
         {
             if (MainWindow.LoginUser.Image.Trim() != "")
             {
-                Image.Source = new BitmapImage(new Uri(costassistant.Util.Config.baseURL + "/Content/Attachment/" + MainWindow.LoginUser.Image, UriKind.RelativeOrAbsolute));
+                Image.Source = new BitmapImage(new Uri(costassistant.Util.Config.baseURL + "Content/Attachment/" + MainWindow.LoginUser.Image, UriKind.RelativeOrAbsolute));
             }
         }
 
