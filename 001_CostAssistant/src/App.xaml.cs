@@ -405,6 +405,7 @@ namespace CostAssistant
                     user.Gender = sqliteReader.GetString(11);
                     user.token = sqliteReader.GetString(12);
                     user.InviteCode = sqliteReader.GetString(13);
+                    user.Image = sqliteReader.GetString(14);
 
 
                 }
