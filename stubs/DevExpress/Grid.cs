@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
@@ -188,7 +189,8 @@ namespace DevExpress.Xpf.Grid
         /// <summary>Shown as the view's ContextMenu.</summary>
         public Collection<BarButtonItem> RowCellMenuCustomizations { get; } = new Collection<BarButtonItem>();
 
-        /// <summary>Raised once a cell edit has reached the row object, before focus leaves the row.</summary>
+        /// <summary>Raised once a cell edit has reached the row object, before focus leaves the row; the rows
+        /// are redrawn after it.</summary>
         public event CellValueChangedEventHandler CellValueChanged;
 
         protected override void OnInitialized(EventArgs e)
@@ -213,8 +215,17 @@ namespace DevExpress.Xpf.Grid
             committing = true;
             bool committed = CommitEdit(DataGridEditingUnit.Row, true);
             committing = false;
-            if (committed)
-                CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
+            if (!committed)
+                return;
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
+            // A handler may change other cells of rows that raise no change events: redraw once this
+            // edit has ended. While another cell is already being edited (Tab), that edit's end redraws.
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                IEditableCollectionView rows = Items;
+                if (!rows.IsEditingItem && !rows.IsAddingNew)
+                    Items.Refresh();
+            }));
         }
     }
 }

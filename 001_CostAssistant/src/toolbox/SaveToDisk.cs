@@ -38,5 +38,24 @@ namespace costassistant.toolbox
             }
             return result;
         }
+
+        /// <summary>
+        /// Puts the rows of an opened file in place of the grid's rows, so that whoever holds the
+        /// collection sees them. False, and nothing changed, when the file holds no such rows.
+        /// </summary>
+        public static bool copyInto<T>(object saved, ObservableCollection<T> rows)
+        {
+            ObservableCollection<T> savedRows = saved as ObservableCollection<T>;
+            if (savedRows == null)
+            {
+                return false;
+            }
+            rows.Clear();
+            foreach (T row in savedRows)
+            {
+                rows.Add(row);
+            }
+            return true;
+        }
     }
 }

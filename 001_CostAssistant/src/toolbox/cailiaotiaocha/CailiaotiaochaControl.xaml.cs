@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
-using CostAssistant.ServiceReference;
 using costassistant.Util;
 using costassistant.model;
 
@@ -54,18 +53,6 @@ namespace costassistant.toolbox.cailiaotiaocha
                 {
                     TiaochaJisuan.jisuan(row);
                 }
-                // 行对象不发属性通知，要刷新表格才显示算出的值；另一格正在编辑时不能刷新，
-                // 等那一格编辑结束（再次触发本事件）时再刷新
-                Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    try
-                    {
-                        cailiaotiaochaGrid.View.Items.Refresh();
-                    }
-                    catch (Exception)
-                    {
-                    }
-                }));
             }
             catch (Exception)
             {
@@ -170,18 +157,10 @@ namespace costassistant.toolbox.cailiaotiaocha
                     return;
                 }
 
-                ExtResult result = SaveToDisk.open(theDialog.FileName);
-                ObservableCollection<CailiaotiaochaJisuan> rows = result.obj as ObservableCollection<CailiaotiaochaJisuan>;
-                if (!result.success || rows == null)
+                if (!SaveToDisk.copyInto(SaveToDisk.open(theDialog.FileName).obj, cailiaoSet))
                 {
                     MessageBox.Show("打开失败！");
                     return;
-                }
-
-                cailiaoSet.Clear();
-                foreach (CailiaotiaochaJisuan row in rows)
-                {
-                    cailiaoSet.Add(row);
                 }
                 setSaveToDiskPath(theDialog.FileName);
             }

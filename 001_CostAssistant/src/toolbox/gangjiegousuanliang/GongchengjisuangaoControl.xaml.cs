@@ -1,6 +1,5 @@
 using costassistant.model;
 using costassistant.Util;
-using CostAssistant.ServiceReference;
 using DevExpress.Xpf.Core;
 using Microsoft.Win32;
 using System;
@@ -152,17 +151,10 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 {
                     return;
                 }
-                ExtResult result = SaveToDisk.open(ofdFile.FileName);
-                ObservableCollection<GangJieGouJiSuan> rows = result.obj as ObservableCollection<GangJieGouJiSuan>;
-                if (!result.success || rows == null)
+                if (!SaveToDisk.copyInto(SaveToDisk.open(ofdFile.FileName).obj, memberData))
                 {
                     MessageBox.Show("打开失败！");
                     return;
-                }
-                memberData.Clear();
-                foreach (GangJieGouJiSuan row in rows)
-                {
-                    memberData.Add(row);
                 }
                 saveToDiskPath = ofdFile.FileName;
                 Window.GetWindow(this).Title = "钢结构算量--" + saveToDiskPath;

@@ -52,7 +52,7 @@ namespace costassistant.toolbox.shizhengsuanliang
         }
 
         /// <summary>
-        /// 单元格修改后重新计算该行; the row raises no change events, so the grid is redrawn after the edit ends
+        /// 单元格修改后重新计算该行
         /// </summary>
         private void guanwangGrid_CellValueChanged(object sender, DevExpress.Xpf.Grid.CellValueChangedEventArgs e)
         {
@@ -62,8 +62,6 @@ namespace costassistant.toolbox.shizhengsuanliang
                 if (row != null)
                 {
                     GuanwangJisuan.jisuan(row);
-                    // Refresh throws while the next cell is already being edited (Tab): that edit's end redraws it
-                    Dispatcher.BeginInvoke(new Action(() => { try { guanwangGrid.View.Items.Refresh(); } catch (Exception) { } }));
                 }
             }
             catch (Exception)
@@ -168,16 +166,8 @@ namespace costassistant.toolbox.shizhengsuanliang
                     MessageBox.Show("打开失败！");
                     return;
                 }
-                guandaoSet.Clear();
-                foreach (Guandaojisuan row in rows)
-                {
-                    guandaoSet.Add(row);
-                }
-                ProblemSetControl.problemSet.Clear();
-                foreach (TuzhiWenti problem in problems)
-                {
-                    ProblemSetControl.problemSet.Add(problem);
-                }
+                SaveToDisk.copyInto(rows, guandaoSet);
+                SaveToDisk.copyInto(problems, ProblemSetControl.problemSet);
                 saveToDiskPath = ofdFile.FileName;
                 Window.GetWindow(this).Title = "市政算量--" + saveToDiskPath;
             }

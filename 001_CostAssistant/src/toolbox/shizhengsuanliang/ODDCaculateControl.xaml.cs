@@ -676,9 +676,6 @@ namespace costassistant.toolbox.shizhengsuanliang
                 // If no row is focused, o is null and the outer catch ends the handler.
                 OddCaculate o = oddCaculateGrid.GetFocusedRow() as OddCaculate;
 
-                // The row raises no change events: redraw the grid once this edit has ended, or quantity stays blank
-                Dispatcher.BeginInvoke(new Action(() => { try { oddCaculateGrid.View.Items.Refresh(); } catch (System.Exception) { } }));
-
                 if (String.IsNullOrWhiteSpace(o.formula))
                 {
                     return;

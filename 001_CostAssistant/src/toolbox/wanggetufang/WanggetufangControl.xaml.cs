@@ -6,7 +6,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using Microsoft.Win32;
 using costassistant.model;
-using CostAssistant.ServiceReference;
 
 namespace costassistant.toolbox.wanggetufang
 {
@@ -52,16 +51,6 @@ namespace costassistant.toolbox.wanggetufang
             heji_TextBlock.Text = "合计：挖方 " + he.wafang_label + "（土方 " + he.watu_label + "，石方 " + he.washi_label + "）  填方 "
                 + he.tianfang_label + "（土方 " + he.tiantu_label + "，石方 " + he.tianshi_label + "）  挖方结余 "
                 + he.wafang_jieyu_label + "  填方结余 " + he.tianfang_jieyu_label + "  (m³)";
-            Dispatcher.BeginInvoke(new Action(() =>
-            {
-                try
-                {
-                    wanggetufangGrid.View.Items.Refresh();
-                }
-                catch (Exception)
-                {
-                }
-            }));
         }
 
         private void wanggetufangGrid_CellValueChanged(object sender, CellValueChangedEventArgs e)
@@ -115,17 +104,10 @@ namespace costassistant.toolbox.wanggetufang
                 {
                     return;
                 }
-                ExtResult result = SaveToDisk.open(dialog.FileName);
-                ObservableCollection<WanggetufangJiSuanJieguo> rows = result.obj as ObservableCollection<WanggetufangJiSuanJieguo>;
-                if (!result.success || rows == null)
+                if (!SaveToDisk.copyInto(SaveToDisk.open(dialog.FileName).obj, data))
                 {
                     MessageBox.Show("打开失败!");
                     return;
-                }
-                data.Clear();
-                foreach (WanggetufangJiSuanJieguo row in rows)
-                {
-                    data.Add(row);
                 }
                 jisuan();
                 setPath(dialog.FileName);
