@@ -114,6 +114,12 @@ namespace ExcelCompare
         /// </summary>
         private void Compare()
         {
+            // Each comparison marks only its own differences: the flags of the last one go first.
+            foreach (ProjectItem item in dataList1.Concat(dataList2))
+            {
+                item.NoError = item.ProjectNameError = item.ProjectLiangError = item.UnitError = false;
+                item.ProjectContentError = item.ProjectTxError = item.MarkError = false;
+            }
             //比较两个导入值
             if (dataList1.Count > 0 && dataList2.Count > 0)
             {
@@ -145,8 +151,6 @@ namespace ExcelCompare
                         }
                         else
                         {
-                            // Flags are only ever set to true here, never reset, so if a list that
-                            // was already compared is compared again, its earlier flags stay set.
                             item.NoError = true;
                             item2.NoError = true;
                         }

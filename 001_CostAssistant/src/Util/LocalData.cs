@@ -5,9 +5,9 @@ using System.IO;
 namespace costassistant.Util
 {
     /// <summary>
-    /// The local data that ships with the program in its folder LocalData: the SQLite schema and the
-    /// Excel templates, laid out as under Config.SystemBase. Nothing else creates them, so start-up
-    /// makes the missing folders and tables and copies the missing templates.
+    /// The local data that ships with the program in its folder LocalData: the SQLite schema, the
+    /// Excel templates and the fee-basis documents, laid out as under Config.SystemBase. Nothing else
+    /// creates them, so start-up makes the missing folders and tables and copies the missing files.
     /// </summary>
     public class LocalData
     {
@@ -23,8 +23,12 @@ namespace costassistant.Util
             {
                 Directory.CreateDirectory(folder);
             }
-            foreach (string file in Directory.GetFiles(ShippedPath, "*.xls", SearchOption.AllDirectories))
+            foreach (string file in Directory.GetFiles(ShippedPath, "*.*", SearchOption.AllDirectories))
             {
+                if (Path.GetDirectoryName(file) == ShippedPath)
+                {
+                    continue;
+                }
                 string target = Config.SystemBase + "\\" + file.Substring(ShippedPath.Length + 1).Replace('/', '\\');
                 if (!File.Exists(target))
                 {

@@ -101,6 +101,10 @@ namespace CostAssistant.register
                         MessageBox.Show("修改用户信息失败，" + ret.msg + "!");
                         return;
                     }
+                    // The returned user holds the stored (DES) password; it becomes the login user
+                    // and the last user, as at login.
+                    MainWindow.LoginUser = ret.obj as User;
+                    App.SaveLoginUser(MainWindow.LoginUser);
 
                     MessageBox.Show("修改用户信息成功！");
                     this.Close();

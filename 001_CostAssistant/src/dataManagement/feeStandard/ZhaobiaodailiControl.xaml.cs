@@ -29,7 +29,7 @@ namespace costassistant.dataManagement.feeStandard {
         double ratio7 = 0;
         
         /// <summary>
-        /// Tender type text shown in the report. range is the tier index (1–6) of the last
+        /// Tender type text shown in the report. range is the tier index (1–7) of the last
         /// calculation, and it decides how many report rows are shown and how tall the border is.
         /// </summary>
         string dailileixing = null;
@@ -105,8 +105,11 @@ namespace costassistant.dataManagement.feeStandard {
                         result = between10000and100000(value);
                         biaozhunshoufei_label.Content = result;
                     }
-                    else if (value > 1000000)
-					{
+                    else if (value > 100000)
+                    {
+                        range = 7;
+                        result = above100000(value);
+                        biaozhunshoufei_label.Content = result;
                     }
                     // Must run after the standard fee label is set, because caculateZhekou parses
                     // that label's text.
@@ -128,6 +131,7 @@ namespace costassistant.dataManagement.feeStandard {
                     range4.Visibility = Visibility.Hidden;
                     range5.Visibility = Visibility.Hidden;
                     range6.Visibility = Visibility.Hidden;
+                    range7.Visibility = Visibility.Hidden;
                     xian.Visibility = Visibility.Hidden;
                     leiji.Visibility = Visibility.Hidden;
                     return;
@@ -143,6 +147,7 @@ namespace costassistant.dataManagement.feeStandard {
                 range4.Visibility = Visibility.Hidden;
                 range5.Visibility = Visibility.Hidden;
                 range6.Visibility = Visibility.Hidden;
+                range7.Visibility = Visibility.Hidden;
                 title3.Content = "计算类型为：" + dailileixing;
                 title4.Content = "计算基数为：" + zhongbiaojine.Text;
 
@@ -234,6 +239,27 @@ namespace costassistant.dataManagement.feeStandard {
                     range4.Content = "1000----5000:    4000 × " + ratio4 + " = " + 4000 * ratio4;
                     range5.Content = "5000----10000:    5000 × " + ratio5 + " = " + 5000 * ratio5;
                     range6.Content = "10000----" + value + ":    " + (value - 10000) + " × " + ratio6 + " = " + (value - 10000) * ratio6;
+                    leiji.Content = "各项结果累计为：" + result + "（万元）";
+                }
+                else if (range == 7)
+                {
+                    baogaoBorder.Height = 180 + 35 * (range + 2);
+                    range1.Visibility = Visibility.Visible;
+                    range2.Visibility = Visibility.Visible;
+                    range3.Visibility = Visibility.Visible;
+                    range4.Visibility = Visibility.Visible;
+                    range5.Visibility = Visibility.Visible;
+                    range6.Visibility = Visibility.Visible;
+                    range7.Visibility = Visibility.Visible;
+                    xian.Visibility = Visibility.Visible;
+                    leiji.Visibility = Visibility.Visible;
+                    range1.Content = "0----100:    100 × " + ratio1 + " = " + 100 * ratio1;
+                    range2.Content = "100----500:    400 × " + ratio2 + " = " + 400 * ratio2;
+                    range3.Content = "500----1000:    500 × " + ratio3 + " = " + 500 * ratio3;
+                    range4.Content = "1000----5000:    4000 × " + ratio4 + " = " + 4000 * ratio4;
+                    range5.Content = "5000----10000:    5000 × " + ratio5 + " = " + 5000 * ratio5;
+                    range6.Content = "10000----100000:    90000 × " + ratio6 + " = " + 90000 * ratio6;
+                    range7.Content = "100000----" + value + ":    " + (value - 100000) + " × " + ratio7 + " = " + (value - 100000) * ratio7;
                     leiji.Content = "各项结果累计为：" + result + "（万元）";
                 }
 
@@ -359,6 +385,19 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // The five full bands cover 0–10000, and the remainder is charged at ratio6.
                 result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + 4000 * ratio4 + 5000 * ratio5 + (value - 10000) * ratio6;
+                return Math.Round((double)(result), 6);
+            }
+            catch (Exception) { }
+            return Math.Round((double)(result), 6);
+        }
+
+        private double above100000(double value)
+        {
+            double result = 0;
+            try
+            {
+                // The six full bands cover 0–100000, and the remainder is charged at ratio7.
+                result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + 4000 * ratio4 + 5000 * ratio5 + 90000 * ratio6 + (value - 100000) * ratio7;
                 return Math.Round((double)(result), 6);
             }
             catch (Exception) { }

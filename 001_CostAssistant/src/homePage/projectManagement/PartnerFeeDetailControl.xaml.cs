@@ -332,15 +332,18 @@ namespace costassistant.homePage.projectManagement
             }
         }
         /// <summary>
-        /// Selects the current year if it falls between 2016 and 2026. Outside that range nothing
-        /// is selected, so the year lookup throws and the list stays empty, while the label still
-        /// shows the year.
+        /// Lists the years from 2016 to the current one and selects the current year.
         /// </summary>
         private void loadYear()
         {
             try
             {
                 int yearNow = DateTime.Now.Year;
+                // The XAML lists 2016 to 2026; the later years up to this one are added here.
+                for (int year = 2027; year <= yearNow; year++)
+                {
+                    yearSelection_input.Items.Add(new ComboBoxItem() { Content = year.ToString() });
+                }
                 if (yearNow == 2016)
                 {
                     yearSelection_input.SelectedIndex = 0;
@@ -365,6 +368,8 @@ namespace costassistant.homePage.projectManagement
                     yearSelection_input.SelectedIndex = 9;
                 else if (yearNow == 2026)
                     yearSelection_input.SelectedIndex = 10;
+                else if (yearNow > 2026)
+                    yearSelection_input.SelectedIndex = yearNow - 2016;
 
   
 

@@ -374,9 +374,12 @@ namespace costassistant.homePage.projectManagement
             {
                 // Selects the combo item for today's year, where index = year - 2016 (2019 gives
                 // 3). Setting SelectedIndex fires currentYear_Changed, which loads the data.
-                // Outside 2016 to 2026 nothing is selected, yet the label still shows the current
-                // year.
                 int currentYear_number = DateTime.Now.Year;
+                // The XAML lists 2016 to 2026; the later years up to this one are added here.
+                for (int year = 2027; year <= currentYear_number; year++)
+                {
+                    yearSelection_input.Items.Add(new ComboBoxItem() { Content = year.ToString() });
+                }
                 if (currentYear_number == 2016)
                 {
                     yearSelection_input.SelectedIndex = 0;
@@ -401,6 +404,8 @@ namespace costassistant.homePage.projectManagement
                     yearSelection_input.SelectedIndex = 9;
                 else if (currentYear_number == 2026)
                     yearSelection_input.SelectedIndex = 10;
+                else if (currentYear_number > 2026)
+                    yearSelection_input.SelectedIndex = currentYear_number - 2016;
 
                 currentYear.Content = "当前年份：" + currentYear_number;
             }
