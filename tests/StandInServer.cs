@@ -32,6 +32,8 @@ public class StandInServer : IDisposable
         start.ArgumentList.Add(Path.Combine(outDir, "WebService.dll"));
         start.ArgumentList.Add("--urls");
         start.ArgumentList.Add(BaseUrl);
+        start.ArgumentList.Add("--TestPurchase");
+        start.ArgumentList.Add("true");
         process = Process.Start(start);
         process.OutputDataReceived += (s, e) => { };
         process.ErrorDataReceived += (s, e) => { };

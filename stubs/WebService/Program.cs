@@ -1,7 +1,8 @@
 // A stand-in for the real web server of CostAssistant and Update, which can't be had here.
 // It serves the programs' own SOAP contract (001_CostAssistant/src/ServiceReference) at
 // /WebService.asmx with XmlSerializer, the files of data/Attachment under /Content/Attachment/,
-// a page at /Pay/Index that takes no payment, and /test/purchase, a route for tests only.
+// a page at /Pay/Index that takes no payment, and /test/purchase, a route for tests only
+// (mapped only with --TestPurchase true).
 // Its data is data/store.json; what the programs send is kept in memory until it stops.
 // Start: dotnet run --project stubs/WebService -- --urls http://127.0.0.1:8085
 // It listens on 127.0.0.1 only, on the port that --urls names.
@@ -46,8 +47,10 @@ app.MapGet("/Pay/Index", () => Results.Content(
     "text/html; charset=utf-8"));
 
 // For tests only, as no payment can be made here: records that the user of the token bought the
-// named product for a year. No program calls it.
-app.MapPost("/test/purchase", (string token, string product) =>
-    store.RecordPurchase(token, product) ? Results.Ok() : Results.NotFound());
+// named product for a year. No program calls it, and it is mapped only when the tests start the
+// stand-in with --TestPurchase true; a plain start answers unpaid for good.
+if (builder.Configuration.GetValue<bool>("TestPurchase"))
+    app.MapPost("/test/purchase", (string token, string product) =>
+        store.RecordPurchase(token, product) ? Results.Ok() : Results.NotFound());
 
 app.Run();

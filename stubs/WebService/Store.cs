@@ -60,7 +60,9 @@ namespace WebService
         }
 
         /// <summary>
-        /// False when the token or the product is unknown.
+        /// From today's date (00:00) to the same date a year later, so that the programs' check
+        /// DateTime.Now.Date >= CreateTime holds on the day of purchase. False when the token or
+        /// the product is unknown.
         /// </summary>
         public bool RecordPurchase(string token, string productName)
         {
@@ -70,7 +72,7 @@ namespace WebService
                 Product product = Array.Find(products, p => p.Name == productName);
                 if (account == null || product == null)
                     return false;
-                PurchasesOf(account).Add(new User_Product_Mapping { Product = product, CreateTime = DateTime.Now, LimitTime = DateTime.Now.AddYears(1) });
+                PurchasesOf(account).Add(new User_Product_Mapping { Product = product, CreateTime = DateTime.Today, LimitTime = DateTime.Today.AddYears(1) });
                 return true;
             }
         }
