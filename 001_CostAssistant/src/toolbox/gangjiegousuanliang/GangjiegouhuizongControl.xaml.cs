@@ -135,18 +135,17 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         if (ht.ContainsKey(memberData[i].name))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].name];
-                            // double.Parse on ToString uses the current culture. A null heavy or
-                            // area, or text it cannot parse, throws, and the catch ends the
-                            // grouping with the lists already emptied.
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse(memberData[i].area.ToString());
+                            // An empty heavy or area (其他非钢材构件, or 钢材按重量计 without an
+                            // area) counts as 0.
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].name;
-                            gangjiegou.goujianzhongliang = double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = double.Parse(memberData[i].area.ToString());
+                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
                             ht.Add(memberData[i].name, gangjiegou);
                         }
                     }
@@ -202,15 +201,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         if (ht.ContainsKey(memberData[i].type))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].type];
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse(memberData[i].area.ToString());
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].type.ToString();
-                            gangjiegou.goujianzhongliang = double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = double.Parse(memberData[i].area.ToString());
+                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
                             ht.Add(memberData[i].type, gangjiegou);
                         }
                     }
@@ -257,15 +256,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         if (ht.ContainsKey(memberData[i].size))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].size];
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse(memberData[i].area.ToString());
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].size;
-                            gangjiegou.goujianzhongliang = double.Parse(memberData[i].heavy.ToString());
-                            gangjiegou.youqi = double.Parse(memberData[i].area.ToString());
+                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
+                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
                             ht.Add(memberData[i].size, gangjiegou);
                         }
                     }

@@ -8,8 +8,14 @@ namespace costassistant.toolbox.shizhengsuanliang
     ///
     /// Bihou, 管壁厚 (mm): GB/T 11836-2009《混凝土和钢筋混凝土排水管》, 钢筋混凝土管 (Ⅰ、Ⅱ、Ⅲ级 the same
     /// thickness) and 混凝土管 Ⅰ级、Ⅱ级; 铸铁管: GB/T 13295-2008 球墨铸铁管 K9 级, e = 9 × (0.5 + 0.001 DN),
-    /// at least 6.0. null: the standard has no such diameter. 预应力砼管, plastic and steel pipes are not
-    /// tabled (their results stay empty).
+    /// at least 6.0. 焊接钢管 and 镀锌钢管: GB/T 3091-2015《低压流体输送用焊接钢管》, whose table of 公称口径
+    /// names the outside diameter (DN100 114.3, DN150 168.3 mm, where that table ends). Plastic pipes are named by their nominal outside diameter dn; the pipe of a DN is the
+    /// smallest dn not below it: UPVC塑料排水管 GB/T 20221-2006《无压埋地排污、排水用硬聚氯乙烯(PVC-U)管材》,
+    /// PE给水管 GB/T 13663.2《给水用聚乙烯(PE)管道系统 第2部分：管材》 (taken up to dn1000), HDPE塑料排水管
+    /// GB/T 19472.1-2004《埋地用聚乙烯(PE)结构壁管道系统 第1部分：聚乙烯双壁波纹管材》, its 外径系列. Where the
+    /// standard names the outside diameter, the wall is the one that makes Dw = D + 2t that diameter.
+    /// null: the standard has no such diameter. 预应力砼管 (GB/T 5696) are not tabled (their results stay
+    /// empty).
     ///
     /// C (m³/m) and A (m²/m): 每米管道基础工程量 for the foundation sections of 国家建筑标准设计图集 04S516
     /// 《混凝土排水管道基础及接口》 (砂石基础, 混凝土基础, 360° 满包), worked for each support angle α:
@@ -18,7 +24,8 @@ namespace costassistant.toolbox.shizhengsuanliang
     ///   volume = B × (C1 + h) − the pipe below h, Dw²/8 × (α − sin α),
     ///   混凝土基础模板 = 2 × (C1 + h) (both sides), 满包 360° 模板 = 2 × (2 C1 + Dw);
     ///   混凝土基础 a = C1 = 100 mm (D ≤ 600), 150 (D700–1200), 200 (D1350–2000), 250 (D ≥ 2200);
-    ///   砂石基础 C1 = 150 mm (Dw ≤ 1000), 200 (Dw > 1000), GB 50268-2008: 150–200 under rigid pipes.
+    ///   砂石基础 the same a, C1 = 150 mm (Dw ≤ 1000), 200 (Dw > 1000), GB 50268-2008: 150–200 under
+    ///   rigid pipes (jichuA and jichuC1, which GuanwangJisuan also takes for the trench).
     /// The 360° 满包 is the 180° seat mirrored above the pipe's centre, so its concrete is 2 × tongji180.
     /// </summary>
     static class GuanwangShuju
@@ -89,11 +96,16 @@ namespace costassistant.toolbox.shizhengsuanliang
             a("DN3000", 1.540, 2.275, 3.131, 4.050, 8.100),
         };
 
-        // Bihou: 管径, 钢筋砼管 (Ⅰ、Ⅱ、Ⅲ级), Ⅰ级砼管, Ⅱ级砼管, 铸铁管 (mm)
+        // dn (mm) of GB/T 20221, GB/T 13663.2 and the 外径系列 of GB/T 19472.1
+        private static readonly int[] UPVC = { 110, 125, 160, 200, 250, 315, 355, 400, 450, 500, 630, 710, 800, 900, 1000 };
+        private static readonly int[] PE = { 110, 125, 140, 160, 180, 200, 225, 250, 280, 315, 355, 400, 450, 500, 560, 630, 710, 800, 900, 1000 };
+        private static readonly int[] HDPE = { 110, 125, 160, 200, 250, 315, 400, 500, 630, 800, 1000, 1200 };
+
+        // Bihou: 管径, 钢筋砼管 (Ⅰ、Ⅱ、Ⅲ级), Ⅰ级砼管, Ⅱ级砼管, 铸铁管 (mm), GB/T 3091 外径 of 焊接钢管 and 镀锌钢管
         public static readonly List<Bihou> Bihou = new List<Bihou>
         {
-            b("DN100", null, 19, 25, 6),
-            b("DN150", null, 19, 25, 6),
+            b("DN100", null, 19, 25, 6, 114.3),
+            b("DN150", null, 19, 25, 6, 168.3),
             b("DN200", 30, 22, 27, 6.3),
             b("DN250", null, 25, 33, 6.8),
             b("DN300", 30, 30, 40, 7.2),
@@ -122,6 +134,23 @@ namespace costassistant.toolbox.shizhengsuanliang
             b("DN3000", 275, null, null, null),
         };
 
+        /// <summary>
+        /// a (m), the foundation's width beyond the pipe on each side (B = Dw + 2a) of 砂石基础 and
+        /// 混凝土基础 alike, by the inner diameter D (m).
+        /// </summary>
+        public static double jichuA(double D)
+        {
+            return D <= 0.6 ? 0.1 : D <= 1.2 ? 0.15 : D <= 2.0 ? 0.2 : 0.25;
+        }
+
+        /// <summary>
+        /// C1 (m), the foundation's thickness under the pipe: 砂石基础 by Dw, 混凝土基础 and 满包360 equal to a.
+        /// </summary>
+        public static double jichuC1(string jichuleixing, double D, double? Dw)
+        {
+            return jichuleixing.StartsWith("砂石") ? (Dw <= 1.0 ? 0.15 : 0.2) : jichuA(D);
+        }
+
         private static C c(string guanjing, double s90, double s120, double s150, double s180, double t90, double t120, double t150, double t180)
         {
             return new C { guanjing = guanjing, shashi90 = s90, shashi120 = s120, shashi150 = s150, shashi180 = s180, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180 };
@@ -132,9 +161,22 @@ namespace costassistant.toolbox.shizhengsuanliang
             return new A { guanjing = guanjing, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180, manbao360 = manbao360 };
         }
 
-        private static Bihou b(string guanjing, double? gangtong, double? itong, double? iitong, double? zhutieguan)
+        private static Bihou b(string guanjing, double? gangtong, double? itong, double? iitong, double? zhutieguan, double? gangguanDw = null)
         {
-            return new Bihou { guanjing = guanjing, Igangtong = gangtong, IIgangtong = gangtong, IIIgangtong = gangtong, Itong = itong, IItong = iitong, zhutieguan = zhutieguan };
+            int D = int.Parse(guanjing.Substring(2));
+            return new Bihou { guanjing = guanjing, Igangtong = gangtong, IIgangtong = gangtong, IIIgangtong = gangtong, Itong = itong, IItong = iitong, zhutieguan = zhutieguan,
+                UPVC = waijing(D, UPVC), PE = waijing(D, PE), HDPE = waijing(D, HDPE), hanjiegangguan = (gangguanDw - D) / 2, duxingangguan = (gangguanDw - D) / 2 };
+        }
+
+        /// <summary>The wall (mm) that makes Dw the smallest dn not below D; null above the largest.</summary>
+        private static double? waijing(int D, int[] dn)
+        {
+            foreach (int d in dn)
+            {
+                if (d >= D)
+                    return (d - D) / 2.0;
+            }
+            return null;
         }
     }
 }
