@@ -137,15 +137,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].name];
                             // An empty heavy or area (其他非钢材构件, or 钢材按重量计 without an
                             // area) counts as 0.
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = gangjiegou.youqi + (memberData[i].area ?? 0);
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].name;
-                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = (memberData[i].area ?? 0);
                             ht.Add(memberData[i].name, gangjiegou);
                         }
                     }
@@ -201,15 +201,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         if (ht.ContainsKey(memberData[i].type))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].type];
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = gangjiegou.youqi + (memberData[i].area ?? 0);
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].type.ToString();
-                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = (memberData[i].area ?? 0);
                             ht.Add(memberData[i].type, gangjiegou);
                         }
                     }
@@ -256,15 +256,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         if (ht.ContainsKey(memberData[i].size))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].size];
-                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = gangjiegou.youqi + double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = gangjiegou.goujianzhongliang + (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = gangjiegou.youqi + (memberData[i].area ?? 0);
                         }
                         else
                         {
                             gangjiegou = new GatherGangjiegou();
                             gangjiegou.flag = memberData[i].size;
-                            gangjiegou.goujianzhongliang = double.Parse((memberData[i].heavy ?? 0).ToString());
-                            gangjiegou.youqi = double.Parse((memberData[i].area ?? 0).ToString());
+                            gangjiegou.goujianzhongliang = (memberData[i].heavy ?? 0);
+                            gangjiegou.youqi = (memberData[i].area ?? 0);
                             ht.Add(memberData[i].size, gangjiegou);
                         }
                     }

@@ -29,9 +29,9 @@ namespace costassistant.toolbox.shizhengsuanliang
             C c = GuanwangShuju.C.Find(x => x.guanjing == g.guanjing);
             A a = GuanwangShuju.A.Find(x => x.guanjing == g.guanjing);
             Bihou b = GuanwangShuju.Bihou.Find(x => x.guanjing == g.guanjing);
-            bool known = lx.StartsWith("砂石") || lx.StartsWith("砼基") || lx.StartsWith("土弧") || lx == "满包360" || lx == "顶管";
-            bool dingguan = lx == "顶管";
             bool jichu = lx.StartsWith("砂石") || lx.StartsWith("砼基") || lx == "满包360";
+            bool dingguan = lx == "顶管";
+            bool known = jichu || lx.StartsWith("土弧") || dingguan;
 
             double? L = null, D = null, Dw = null, H = null, B = null;
             double? shashi = null, tongji = null, muban = null;
