@@ -9,7 +9,9 @@ namespace costassistant.toolbox.shizhengsuanliang
     /// Bihou, 管壁厚 (mm): GB/T 11836-2009《混凝土和钢筋混凝土排水管》, 钢筋混凝土管 (Ⅰ、Ⅱ、Ⅲ级 the same
     /// thickness) and 混凝土管 Ⅰ级、Ⅱ级; 铸铁管: GB/T 13295-2008 球墨铸铁管 K9 级, e = 9 × (0.5 + 0.001 DN),
     /// at least 6.0. 焊接钢管 and 镀锌钢管: GB/T 3091-2015《低压流体输送用焊接钢管》, whose table of 公称口径
-    /// names the outside diameter (DN100 114.3, DN150 168.3 mm, where that table ends). Plastic pipes are named by their nominal outside diameter dn; the pipe of a DN is the
+    /// names the outside diameter (DN100 114.3, DN150 168.3 mm); from DN200 its pipes take the outside
+    /// diameter of GB/T 21835《焊接钢管尺寸及单位长度重量》, its 大外径 series (the A series of the DN tables,
+    /// DN200 219.1 to DN2000 2032 mm). Plastic pipes are named by their nominal outside diameter dn; the pipe of a DN is the
     /// smallest dn not below it: UPVC塑料排水管 GB/T 20221-2006《无压埋地排污、排水用硬聚氯乙烯(PVC-U)管材》,
     /// PE给水管 GB/T 13663.2《给水用聚乙烯(PE)管道系统 第2部分：管材》 (taken up to dn1000), HDPE塑料排水管
     /// GB/T 19472.1-2004《埋地用聚乙烯(PE)结构壁管道系统 第1部分：聚乙烯双壁波纹管材》, its 外径系列. Where the
@@ -101,32 +103,32 @@ namespace costassistant.toolbox.shizhengsuanliang
         private static readonly int[] PE = { 110, 125, 140, 160, 180, 200, 225, 250, 280, 315, 355, 400, 450, 500, 560, 630, 710, 800, 900, 1000 };
         private static readonly int[] HDPE = { 110, 125, 160, 200, 250, 315, 400, 500, 630, 800, 1000, 1200 };
 
-        // Bihou: 管径, 钢筋砼管 (Ⅰ、Ⅱ、Ⅲ级), Ⅰ级砼管, Ⅱ级砼管, 铸铁管 (mm), GB/T 3091 外径 of 焊接钢管 and 镀锌钢管
+        // Bihou: 管径, 钢筋砼管 (Ⅰ、Ⅱ、Ⅲ级), Ⅰ级砼管, Ⅱ级砼管, 铸铁管 (mm), GB/T 3091 / GB/T 21835 外径 of 焊接钢管 and 镀锌钢管
         public static readonly List<Bihou> Bihou = new List<Bihou>
         {
             b("DN100", null, 19, 25, 6, 114.3),
             b("DN150", null, 19, 25, 6, 168.3),
-            b("DN200", 30, 22, 27, 6.3),
-            b("DN250", null, 25, 33, 6.8),
-            b("DN300", 30, 30, 40, 7.2),
-            b("DN350", null, 35, 45, 7.7),
-            b("DN400", 40, 40, 47, 8.1),
-            b("DN450", null, 45, 50, 8.6),
-            b("DN500", 50, 50, 55, 9),
-            b("DN600", 60, 60, 65, 9.9),
-            b("DN700", 70, null, null, 10.8),
-            b("DN800", 80, null, null, 11.7),
-            b("DN900", 90, null, null, 12.6),
-            b("DN1000", 100, null, null, 13.5),
+            b("DN200", 30, 22, 27, 6.3, 219.1),
+            b("DN250", null, 25, 33, 6.8, 273),
+            b("DN300", 30, 30, 40, 7.2, 323.9),
+            b("DN350", null, 35, 45, 7.7, 355.6),
+            b("DN400", 40, 40, 47, 8.1, 406.4),
+            b("DN450", null, 45, 50, 8.6, 457),
+            b("DN500", 50, 50, 55, 9, 508),
+            b("DN600", 60, 60, 65, 9.9, 610),
+            b("DN700", 70, null, null, 10.8, 711),
+            b("DN800", 80, null, null, 11.7, 813),
+            b("DN900", 90, null, null, 12.6, 914),
+            b("DN1000", 100, null, null, 13.5, 1016),
             b("DN1100", 110, null, null, 14.4),
-            b("DN1200", 120, null, null, 15.3),
+            b("DN1200", 120, null, null, 15.3, 1219),
             b("DN1350", 135, null, null, null),
-            b("DN1400", 140, null, null, 17.1),
+            b("DN1400", 140, null, null, 17.1, 1422),
             b("DN1500", 150, null, null, 18),
-            b("DN1600", 160, null, null, 18.9),
+            b("DN1600", 160, null, null, 18.9, 1626),
             b("DN1650", 165, null, null, null),
-            b("DN1800", 180, null, null, 20.7),
-            b("DN2000", 200, null, null, 22.5),
+            b("DN1800", 180, null, null, 20.7, 1829),
+            b("DN2000", 200, null, null, 22.5, 2032),
             b("DN2200", 220, null, null, 24.3),
             b("DN2400", 230, null, null, 26.1),
             b("DN2600", 235, null, null, 27.9),
