@@ -142,10 +142,9 @@ namespace ExcelCompare
                     }
                     if (item != null && item2 != null)
                     {
-                        // A field counts as equal only when both values are non-null and the same;
-                        // two null values are treated as a difference, so a blank cell on both
-                        // sides is still shown in red.
-                        if(item.No == item2.No && item.No != null && item2.No != null)//判断两个是不是相等
+                        // A field counts as equal when both values are the same; a blank cell (null)
+                        // on both sides is equal too, so it is not shown in red.
+                        if(item.No == item2.No)//判断两个是不是相等
                         {
 
                         }
@@ -154,7 +153,7 @@ namespace ExcelCompare
                             item.NoError = true;
                             item2.NoError = true;
                         }
-                        if (item.ProjectName == item2.ProjectName && item.ProjectName != null && item2.ProjectName != null)//判断两个是不是相等
+                        if (item.ProjectName == item2.ProjectName)//判断两个是不是相等
                         {
 
                         }
@@ -163,7 +162,7 @@ namespace ExcelCompare
                             item.ProjectNameError = true;
                             item2.ProjectNameError = true;
                         }
-                        if (item.ProjectLiang == item2.ProjectLiang && item.ProjectLiang != null && item2.ProjectLiang != null)//判断两个是不是相等
+                        if (item.ProjectLiang == item2.ProjectLiang)//判断两个是不是相等
                         {
 
                         }
@@ -172,7 +171,7 @@ namespace ExcelCompare
                             item.ProjectLiangError = true;
                             item2.ProjectLiangError = true;
                         }
-                        if (item.Unit == item2.Unit && item.Unit != null && item2.Unit != null)//判断两个是不是相等
+                        if (item.Unit == item2.Unit)//判断两个是不是相等
                         {
 
                         }
@@ -181,7 +180,7 @@ namespace ExcelCompare
                             item.UnitError = true;
                             item2.UnitError = true;
                         }
-                        if (item.ProjectContent == item2.ProjectContent && item.ProjectContent != null && item2.ProjectContent != null)//判断两个是不是相等
+                        if (item.ProjectContent == item2.ProjectContent)//判断两个是不是相等
                         {
 
                         }
@@ -190,7 +189,7 @@ namespace ExcelCompare
                             item.ProjectContentError = true;
                             item2.ProjectContentError = true;
                         }
-                        if (item.ProjectTx == item2.ProjectTx && item.ProjectTx != null && item2.ProjectTx != null)//判断两个是不是相等
+                        if (item.ProjectTx == item2.ProjectTx)//判断两个是不是相等
                         {
 
                         }
@@ -199,7 +198,7 @@ namespace ExcelCompare
                             item.ProjectTxError = true;
                             item2.ProjectTxError = true;
                         }
-                        if (item.Mark == item2.Mark && item.Mark != null && item2.Mark != null)//判断两个是不是相等
+                        if (item.Mark == item2.Mark)//判断两个是不是相等
                         {
 
                         }
