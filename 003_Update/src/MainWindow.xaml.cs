@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -25,16 +26,23 @@ namespace Update
 
         private void Init()
         {
-            ServiceReference.WebServiceSoapClient service = new ServiceReference.WebServiceSoapClient();
-            ServiceReference.LastVersion lv = service.GetLastVersion();
-            var lastTime = Convert.ToDouble(ConfigurationManager.AppSettings["lastUpdateTime"]);
-            if (lastTime < double.Parse(lv.version))
+            try
             {
-                DownLoad(lv.path, lv.version);
+                ServiceReference.WebServiceSoapClient service = new ServiceReference.WebServiceSoapClient();
+                ServiceReference.LastVersion lv = service.GetLastVersion();
+                var lastTime = Convert.ToDouble(ConfigurationManager.AppSettings["lastUpdateTime"], CultureInfo.InvariantCulture);
+                if (lastTime < double.Parse(lv.version, CultureInfo.InvariantCulture))
+                {
+                    DownLoad(lv.path, lv.version);
+                }
+                else
+                {
+                    MessageBox.Show("没有发现新版本");
+                }
             }
-            else
+            catch (Exception ex)
             {
-                MessageBox.Show("没有发现新版本");
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -51,22 +59,32 @@ namespace Update
             
             ThreadPool.QueueUserWorkItem(o =>
             {
-                Stream stream = res.GetResponseStream();
-                fileName = Config.DownDir+vesion+".exe";
-                Stream out_stream = new FileStream(fileName, FileMode.Create);
-                byte[] buffer = new byte[1024];
-                long pos = 0;//下载进度
-                var readCount = stream.Read(buffer, 0, buffer.Length);
-                while (readCount > 0)
+                try
                 {
-                    out_stream.Write(buffer, 0, readCount);
-                    pos += readCount;
-                    pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar),pos);
-                    readCount = stream.Read(buffer, 0, buffer.Length);
+                    fileName = Config.DownDir+vesion+".exe";
+                    using (Stream stream = res.GetResponseStream())
+                    using (Stream out_stream = new FileStream(fileName, FileMode.Create))
+                    {
+                        byte[] buffer = new byte[1024];
+                        long pos = 0;//下载进度
+                        var readCount = stream.Read(buffer, 0, buffer.Length);
+                        while (readCount > 0)
+                        {
+                            out_stream.Write(buffer, 0, readCount);
+                            pos += readCount;
+                            pbDown.Dispatcher.BeginInvoke(new ProgressBarSetter(SetProgressBar),pos);
+                            readCount = stream.Read(buffer, 0, buffer.Length);
+                        }
+                        if (maxSize < 0)//没有长度(-1)时读完即下载完毕
+                        {
+                            pbDown.Dispatcher.BeginInvoke(new Action(() => { maxSize = pos; SetProgressBar(pos); }));
+                        }
+                    }
                 }
-
-                stream.Close();
-                out_stream.Close();
+                catch (Exception ex)
+                {
+                    pbDown.Dispatcher.BeginInvoke(new Action(() => MessageBox.Show(ex.Message)));
+                }
             }, null);
         }
         public delegate void ProgressBarSetter(double value);
