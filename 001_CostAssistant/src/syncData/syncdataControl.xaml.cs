@@ -73,7 +73,7 @@ namespace costassistant.syncData
                     {
                         infoTypeTmp = new InfoType();
                         infoTypeTmp.UUID = dataReader[10].ToString();
-                        MessageBox.Show(infoTypeTmp.UUID);
+                        System.Console.WriteLine(infoTypeTmp.UUID);
                         if (dataReader[15].ToString().Equals("是"))
                         {
                             Project project = new Project()
@@ -219,6 +219,7 @@ namespace costassistant.syncData
         {
             MessageBox.Show("数据同步可能会持续一段时间，请耐心等候！");
             SQLiteConnection connection = null;
+            SQLiteTransaction tx = null;
             try
             {
                 int count = 1000;
@@ -228,10 +229,11 @@ namespace costassistant.syncData
                 connection = SqliteHelp.getConnection();
 
                 SQLiteCommand command = connection.CreateCommand();
-                SQLiteTransaction tx = null;
                 string commandText = null;
                 string deleteText = null;
                 int page = 0;
+                // The delete and every page go in one transaction, so a failure part way keeps the old prices.
+                tx = connection.BeginTransaction();
                 deleteText = "delete from T_PriceInfo";
                 command.CommandText = deleteText;
                 command.ExecuteNonQuery();
@@ -239,11 +241,11 @@ namespace costassistant.syncData
                 {
                     priceInfoS = webServiceSoapClient.GetInfoPriceList(count * page, count);
                     priceInfos = priceInfoS.items.ToList();
-                    tx = connection.BeginTransaction();
                     foreach (PriceInfo priceInfo in priceInfos)
                     {
                         commandText = "insert into T_PriceInfo values(@ID, @Name, @Specefication, @TypeName, @Unit, @Price, @Adress, @Brand, @Business, @PriceList, @Periodical, @Province, @City, @County, @StartTime, @EndTime)";
                         command.CommandText = commandText;
+                        command.Parameters.Clear();
                         command.Parameters.AddRange(new[] {
                             new SQLiteParameter("@ID",priceInfo.ID),
                             new SQLiteParameter("@Name",priceInfo.Name),
@@ -264,17 +266,21 @@ namespace costassistant.syncData
                         });
                         command.ExecuteNonQuery();
                     }
-                    tx.Commit();
                     page++;
                     if (priceInfos.Count < count)
                     {
                         break;
                     }
                 }
+                tx.Commit();
                 MessageBox.Show("同步信息价成功！");
             }
             catch
             {
+                if (tx != null)
+                {
+                    tx.Rollback();
+                }
                 MessageBox.Show("同步信息价失败！");
                 return;
             }
