@@ -335,6 +335,7 @@ namespace costassistant.syncData
             }
             catch
             {
+                MessageBox.Show("同步政策文件失败！");
             }
         }
 
@@ -384,6 +385,7 @@ namespace costassistant.syncData
             }
             catch
             {
+                MessageBox.Show("同步定额说明失败！");
             }
         }
 
@@ -432,6 +434,7 @@ namespace costassistant.syncData
             }
             catch (Exception)
             {
+                MessageBox.Show("同步指标参考值失败！");
             }
         }
 
@@ -480,6 +483,7 @@ namespace costassistant.syncData
             }
             catch
             {
+                MessageBox.Show("同步建筑施工规范失败！");
             }
         }
 
@@ -528,6 +532,7 @@ namespace costassistant.syncData
             }
             catch
             {
+                MessageBox.Show("同步其他资料失败！");
             }
         }
         #region ==============================================================================  显示、隐藏按钮
