@@ -56,7 +56,7 @@ namespace costassistant.dataManagement.infoPrice
         /// <summary>
         /// This is the page number last sent to the service. It is 0 before any search, and every
         /// request increments or decrements it first, so the service is always asked for 1-based
-        /// pages.
+        /// pages. A failed request sets it back to the page shown.
         /// </summary>
         private int pageIndex = 0;
 
@@ -345,12 +345,20 @@ namespace costassistant.dataManagement.infoPrice
             {
                 TutorialFormBase tform = new TutorialFormBase();
                 tform.CreateWaitDialog("正在从服务器查询数据，请稍后...");
-
-                WebServiceSoapClient client = new WebServiceSoapClient();
-                GridDataResultOfPriceInfo result = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex+=1, pageSize);
-                currentPage.Content = pageIndex;
-                priceInfoList.ItemsSource = result.items;
-                tform.DoClose();
+                try
+                {
+                    WebServiceSoapClient client = new WebServiceSoapClient();
+                    GridDataResultOfPriceInfo result = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex+=1, pageSize);
+                    currentPage.Content = pageIndex;
+                    priceInfoList.ItemsSource = result.items;
+                }
+                catch (Exception e1)
+                {
+                    // The page shown stays, so pageIndex goes back to it.
+                    pageIndex = current_count;
+                    MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
+                }
+                finally { tform.DoClose(); }
 
             }
         }
@@ -365,12 +373,19 @@ namespace costassistant.dataManagement.infoPrice
             {
                 TutorialFormBase tform = new TutorialFormBase();
                 tform.CreateWaitDialog("正在从服务器查询数据，请稍后...");
-
-                WebServiceSoapClient client = new WebServiceSoapClient();
-                GridDataResultOfPriceInfo result2 = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex-=1, pageSize);
-                currentPage.Content = pageIndex;
-                priceInfoList.ItemsSource = result2.items;
-                tform.DoClose();
+                try
+                {
+                    WebServiceSoapClient client = new WebServiceSoapClient();
+                    GridDataResultOfPriceInfo result2 = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex-=1, pageSize);
+                    currentPage.Content = pageIndex;
+                    priceInfoList.ItemsSource = result2.items;
+                }
+                catch (Exception e1)
+                {
+                    pageIndex = current_count;
+                    MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
+                }
+                finally { tform.DoClose(); }
             }
         }
 
