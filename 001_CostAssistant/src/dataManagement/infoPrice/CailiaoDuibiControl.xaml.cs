@@ -524,6 +524,7 @@ namespace costassistant.dataManagement.infoPrice
          */
         private void nextPage_MouseUp(object sender, MouseButtonEventArgs e)
         {
+            TutorialFormBase waitDialog = null;
             try
             {
                 int currentPage = int.Parse(this.currentPage.Content.ToString());
@@ -531,25 +532,30 @@ namespace costassistant.dataManagement.infoPrice
                 // requested.
                 if (currentPage < this.totalPage)
                 {
-                    // The wait dialog here is closed only on success. If the request throws, the
-                    // catch doesn't close it.
-                    TutorialFormBase waitDialog = new TutorialFormBase();
+                    // If the request throws, the catch closes the wait dialog.
+                    waitDialog = new TutorialFormBase();
                     waitDialog.CreateWaitDialog("正在从服务器查询数据，请稍后...");
                     ServiceReference.WebServiceSoapClient client = new ServiceReference.WebServiceSoapClient();
                     // pageIndex is advanced before the call, and the call itself passes the
-                    // already advanced value. If the service call throws, pageIndex stays one
-                    // ahead of the label, and the catch leaves the label unchanged.
+                    // already advanced value. If the service call throws, the catch sets it back
+                    // to the page on the label.
                     ServiceReference.GridDataResultOfPriceInfo result = client.ListByParm(this.name, this.periodical, this.province, this.city, this.county, this.startTime, this.endTime, pageIndex = pageIndex + 1, this.pageSize);
                     this.currentPage.Content = this.pageIndex;
-                    // This binds the grid straight to the returned page, so memberData keeps
-                    // holding only the first page. Export always writes memberData, whatever page
-                    // is on screen.
-                    this.priceInfoList.ItemsSource = result.items;
+                    // The page goes into memberData, so export writes the page on screen.
+                    this.memberData = new ObservableCollection<ServiceReference.PriceInfo>(result.items);
+                    this.priceInfoList.ItemsSource = this.memberData;
                     waitDialog.DoClose();
                 }
             }
             catch (Exception)
             {
+                // Without a dialog nothing was requested: the label held no page yet.
+                if (waitDialog != null)
+                {
+                    waitDialog.DoClose();
+                    this.pageIndex = int.Parse(this.currentPage.Content.ToString());
+                    MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
+                }
             }
         }
 
@@ -558,12 +564,13 @@ namespace costassistant.dataManagement.infoPrice
          */
         private void previousPage_MouseUp(object sender, MouseButtonEventArgs e)
         {
+            TutorialFormBase waitDialog = null;
             try
             {
                 int currentPage = int.Parse(this.currentPage.Content.ToString());
                 if (currentPage > 1)
                 {
-                    TutorialFormBase waitDialog = new TutorialFormBase();
+                    waitDialog = new TutorialFormBase();
                     waitDialog.CreateWaitDialog("正在从服务器查询数据，请稍后...");
                     ServiceReference.WebServiceSoapClient client = new ServiceReference.WebServiceSoapClient();
                     // pageIndex is decremented before the call, mirroring nextPage_MouseUp. The
@@ -571,12 +578,19 @@ namespace costassistant.dataManagement.infoPrice
                     // paging to be consistent.
                     ServiceReference.GridDataResultOfPriceInfo result = client.ListByParm(this.name, this.periodical, this.province, this.city, this.county, this.startTime, this.endTime, pageIndex = pageIndex - 1, this.pageSize);
                     this.currentPage.Content = this.pageIndex;
-                    this.priceInfoList.ItemsSource = result.items;
+                    this.memberData = new ObservableCollection<ServiceReference.PriceInfo>(result.items);
+                    this.priceInfoList.ItemsSource = this.memberData;
                     waitDialog.DoClose();
                 }
             }
             catch (Exception)
             {
+                if (waitDialog != null)
+                {
+                    waitDialog.DoClose();
+                    this.pageIndex = int.Parse(this.currentPage.Content.ToString());
+                    MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
+                }
             }
         }
 
