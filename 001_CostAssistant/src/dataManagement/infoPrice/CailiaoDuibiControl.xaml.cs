@@ -255,6 +255,10 @@ namespace costassistant.dataManagement.infoPrice
                 // DoClose also runs in finally, so on failure it is called twice. The dialog
                 // closes before the message box so the box isn't hidden behind it.
                 waitDialog.DoClose();
+                // The filters may already be the new ones, so paging stays off until a search
+                // goes through.
+                this.totalPage = 0;
+                this.currentPage.Content = this.pageIndex = 0;
                 MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
             }
             finally
@@ -296,6 +300,7 @@ namespace costassistant.dataManagement.infoPrice
                     {
                         workBook = new XSSFWorkbook(fileStream); //xlsx方式 
                     }
+                    fileStream.Close();
                     //获取数据表
                     ISheet sheet = workBook.GetSheet("sheet1");
                     //添加数据样式

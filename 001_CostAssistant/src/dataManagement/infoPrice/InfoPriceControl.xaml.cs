@@ -259,7 +259,10 @@ namespace costassistant.dataManagement.infoPrice
             catch (Exception e1)
             {
                 // Every failure in this block, including a date that cannot be parsed, shows this
-                // network message.
+                // network message. The filters may already be the new ones, so paging stays off
+                // until a search goes through.
+                totalPage = 0;
+                currentPage.Content = pageIndex = 0;
                 MessageBox.Show("查询失败，可能由于网络原因造成请求超时！");
             }
             finally { tform.DoClose(); }
