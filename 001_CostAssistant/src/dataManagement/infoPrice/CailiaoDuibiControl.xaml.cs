@@ -93,6 +93,7 @@ namespace costassistant.dataManagement.infoPrice
             }
             catch (Exception)
             {
+                MessageBox.Show("加载省份失败！");
             }
             finally
             {
@@ -137,6 +138,10 @@ namespace costassistant.dataManagement.infoPrice
             }
             catch (Exception)
             {
+                if (province_input.SelectedItem != null)
+                {
+                    MessageBox.Show("加载城市失败！");
+                }
             }
             finally
             {
@@ -177,6 +182,10 @@ namespace costassistant.dataManagement.infoPrice
             }
             catch (Exception)
             {
+                if (city_input.SelectedItem != null)
+                {
+                    MessageBox.Show("加载区县失败！");
+                }
             }
             finally
             {
@@ -303,6 +312,7 @@ namespace costassistant.dataManagement.infoPrice
                     fileStream.Close();
                     //获取数据表
                     ISheet sheet = workBook.GetSheet("sheet1");
+                    ICellStyle dataStyle = workBook.CreateCellStyle();
                     //添加数据样式
                     for (int i = 0; i < this.memberData.Count; i++)
                     {
@@ -320,9 +330,12 @@ namespace costassistant.dataManagement.infoPrice
                         ICell cell7 = dataRow.CreateCell(6);
                         ICell cell8 = dataRow.CreateCell(7);
                         cell1.SetCellValue(i + 1);
-                        // CellStyle on a new cell is normally the workbook's shared default style.
-                        // Setting borders here then changes every cell that shares it rather than
-                        // just this one.
+                        // A new cell has the workbook's shared default style. The data cells get
+                        // their own style first, so the borders below leave other cells alone.
+                        foreach (ICell cell in dataRow.Cells)
+                        {
+                            cell.CellStyle = dataStyle;
+                        }
                         cell1.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell1.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell1.CellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;

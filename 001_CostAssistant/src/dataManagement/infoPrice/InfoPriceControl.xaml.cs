@@ -82,8 +82,7 @@ namespace costassistant.dataManagement.infoPrice
         //加载产地信息
         private void loadProvince()
         {
-            // Top-level regions are the rows with PID = 0. Any failure is swallowed, so the list
-            // can be left empty or partly filled.
+            // Top-level regions are the rows with PID = 0.
             try
             {
                 //清空此时试用的所有ComboBox的内容,防止多次点击后没有清空而出现叠加现象。
@@ -117,7 +116,7 @@ namespace costassistant.dataManagement.infoPrice
             }
             catch (Exception e)
             {
-
+                MessageBox.Show("加载省份失败！");
             }
             finally
             {
@@ -165,6 +164,9 @@ namespace costassistant.dataManagement.infoPrice
                 reader.Close();
             }
             catch (Exception e1) { 
+                // Clearing the province list leaves none selected, and an empty city list is right then.
+                if (province_input.SelectedItem != null)
+                    MessageBox.Show("加载城市失败！");
             }
             finally
             {
@@ -206,7 +208,10 @@ namespace costassistant.dataManagement.infoPrice
 
                 reader.Close();
             }
-            catch (Exception e1) {  }
+            catch (Exception e1) {
+                if (city_input.SelectedItem != null)
+                    MessageBox.Show("加载区县失败！");
+            }
             finally
             {
                 SqliteHelp.closeConnection();
