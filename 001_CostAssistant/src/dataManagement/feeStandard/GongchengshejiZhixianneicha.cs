@@ -5,7 +5,7 @@ namespace costassistant.dataManagement.feeStandard
 {
     /// <summary>
     /// Design fee base price from a fixed table of (amount, base price) points. Values between two
-    /// points are found by straight-line interpolation, and amounts above 1000000 use a flat rate.
+    /// points are found by straight-line interpolation, and amounts above 2000000 use a flat rate.
     /// </summary>
     class GongchengshejiZhixianneicha
     {
@@ -41,8 +41,8 @@ namespace costassistant.dataManagement.feeStandard
                 gongchengshejiJijia.Add(600000, 11897.5);
                 gongchengshejiJijia.Add(800000, 15391.4);
                 gongchengshejiJijia.Add(1000000, 18793.4);
-                // This top point is only reached when the input equals it exactly. Any other
-                // amount above 1000000 takes the flat-rate branch instead.
+                // This top point ends the last band. Any amount above it takes the flat-rate
+                // branch instead.
                 gongchengshejiJijia.Add(2000000, 34948.9);
 
             }
@@ -236,12 +236,20 @@ namespace costassistant.dataManagement.feeStandard
                                                                                             y2 = gongchengshejiJijia[1000000];
                                                                                         }
                                                                                         else
-                                                                                            if (x > 1000000)
+                                                                                            if (x > 1000000 && x < 2000000)
                                                                                             {
-                                                                                                y = x * 0.01039;
-                                                                                                y = Math.Round(y, 6);
-                                                                                                return y;
+                                                                                                x1 = 1000000;
+                                                                                                y1 = gongchengshejiJijia[1000000];
+                                                                                                x2 = 2000000;
+                                                                                                y2 = gongchengshejiJijia[2000000];
                                                                                             }
+                                                                                            else
+                                                                                                if (x > 2000000)
+                                                                                                {
+                                                                                                    y = x * 0.01039;
+                                                                                                    y = Math.Round(y, 6);
+                                                                                                    return y;
+                                                                                                }
 
                 // Linear interpolation between (x1, y1) and (x2, y2). For example, x = 75 lies
                 // between (50, 2.7) and (100, 4.9). That gives 2.7 + (2.2 / 50) * 25 = 3.8.
