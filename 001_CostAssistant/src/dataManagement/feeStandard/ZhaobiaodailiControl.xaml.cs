@@ -468,26 +468,27 @@ namespace costassistant.dataManagement.feeStandard {
                     + Environment.NewLine + title3.Content
                     + Environment.NewLine + title4.Content
                     + Environment.NewLine + title5.Content + Environment.NewLine;
-                // Rows with blank text are left out. A null Content throws here, and the catch
-                // then reports the copy as failed.
-                if(!string.IsNullOrWhiteSpace(range1.Content.ToString()))
+                // Hidden rows, which may still hold text from an earlier bid, and rows with blank
+                // text are left out. A null Content throws here, and the catch then reports the
+                // copy as failed.
+                if(range1.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range1.Content.ToString()))
                     result += range1.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range2.Content.ToString()))
+                if (range2.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range2.Content.ToString()))
                     result += range2.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range3.Content.ToString()))
+                if (range3.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range3.Content.ToString()))
                     result += range3.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range4.Content.ToString()))
+                if (range4.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range4.Content.ToString()))
                     result += range4.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range5.Content.ToString()))
+                if (range5.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range5.Content.ToString()))
                     result += range5.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range6.Content.ToString()))
+                if (range6.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range6.Content.ToString()))
                     result += range6.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range7.Content.ToString()))
+                if (range7.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range7.Content.ToString()))
                     result += range7.Content + Environment.NewLine;
 
-                if (!string.IsNullOrWhiteSpace(xian.Content.ToString()))
+                if (xian.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(xian.Content.ToString()))
                     result += xian.Content + Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(leiji.Content.ToString()))
+                if (leiji.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(leiji.Content.ToString()))
                     result += leiji.Content + Environment.NewLine;
 
                 Clipboard.SetText(result);
