@@ -283,9 +283,10 @@ namespace costassistant.dataManagement.feeStandard {
                 // The standard fee is read back from the label text, not from a field. An empty
                 // label throws here, and the throw is caught.
                 double b1 = double.Parse(biaozhunshoufei_label.Content.ToString());
-                // A zero standard fee leaves the previous discounted value in place.
+                // A zero standard fee clears the discounted value.
                 if (b1 == 0)
                 {
+                    zhekoushoufei_label.Content = null;
                     return;
                 }
                 double value;
@@ -300,6 +301,10 @@ namespace costassistant.dataManagement.feeStandard {
                     // do not show in the label.
                     result = Math.Round((double)(b1 * value), 6);
                     zhekoushoufei_label.Content = result;
+                }
+                else
+                {
+                    zhekoushoufei_label.Content = null;
                 }
             }
             catch (Exception) 
