@@ -487,26 +487,26 @@ namespace costassistant.dataManagement.feeStandard
 
                 // Every range label starts with Content "" in the XAML, so ToString does not meet
                 // a null here. A label that is collapsed but still holds text from an earlier
-                // calculation is copied too.
-                if (!string.IsNullOrWhiteSpace(range1.Content.ToString()))
+                // calculation is left out.
+                if (range1.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range1.Content.ToString()))
                     boaogao = boaogao + range1.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range2.Content.ToString()))
+                if (range2.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range2.Content.ToString()))
                     boaogao = boaogao + range2.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range3.Content.ToString()))
+                if (range3.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range3.Content.ToString()))
                     boaogao = boaogao + range3.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range4.Content.ToString()))
+                if (range4.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range4.Content.ToString()))
                     boaogao = boaogao + range4.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range5.Content.ToString()))
+                if (range5.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range5.Content.ToString()))
                     boaogao = boaogao + range5.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range6.Content.ToString()))
+                if (range6.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range6.Content.ToString()))
                     boaogao = boaogao + range6.Content + System.Environment.NewLine;
-                if (!string.IsNullOrWhiteSpace(range7.Content.ToString()))
+                if (range7.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range7.Content.ToString()))
                     boaogao = boaogao + range7.Content + System.Environment.NewLine;
 
-                if (!string.IsNullOrWhiteSpace(xian.Content.ToString()))
+                if (xian.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(xian.Content.ToString()))
                     boaogao = boaogao + xian.Content + System.Environment.NewLine;
 
-                if (!string.IsNullOrWhiteSpace(leiji.Content.ToString()))
+                if (leiji.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(leiji.Content.ToString()))
                     boaogao = boaogao + leiji.Content + System.Environment.NewLine;
 
                 // Clipboard access can fail while another process holds the clipboard. The catch
