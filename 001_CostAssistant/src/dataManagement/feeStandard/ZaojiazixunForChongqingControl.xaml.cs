@@ -253,9 +253,10 @@ namespace costassistant.dataManagement.feeStandard
                 // The standard fee is read back from the label, not passed in. If the label is
                 // empty, parsing throws and the catch below clears the discounted fee.
                 double biaozhunshoufei = double.Parse(biaozhunshoufei_label.Content.ToString());
-                // A zero standard fee returns at once and leaves the discounted label as it was.
+                // A zero standard fee clears the discounted label and returns at once.
                 if (biaozhunshoufei == 0)
                 {
+                    zhekoushoufei_label.Content = null;
                     return;
                 }
                 if (string.IsNullOrWhiteSpace(zhekou.Text))
@@ -270,12 +271,16 @@ namespace costassistant.dataManagement.feeStandard
                 {
                     // The discount is entered as a percentage, 0–100. For example, 80 gives 0.8,
                     // and a standard fee of 1.84 becomes 1.472. Input that fails the pattern
-                    // leaves the previous result shown.
+                    // clears the result.
                     zhekou_rate = double.Parse(zhekou.Text) / 100;
                     // Rounding to 6 decimals keeps floating-point noise such as 1.4720000000000002
                     // out of the label and the copied report.
                     result = Math.Round(biaozhunshoufei * zhekou_rate, 6);
                     zhekoushoufei_label.Content = result;
+                }
+                else
+                {
+                    zhekoushoufei_label.Content = null;
                 }
             }
             catch (Exception e)
