@@ -179,9 +179,9 @@ namespace costassistant.homePage.projectManagement
                 {
                     IWorkbook wk = null;
                     string extension = System.IO.Path.GetExtension(tempPath);
-                    // The template stream is never closed. The template also needs a sheet named
-                    // "sheet1" with rows 1 and 2 already present, or GetRow returns null and the
-                    // export reports failure.
+                    // The template stream is closed once the workbook has read it. The template
+                    // needs a sheet named "sheet1" with rows 1 and 2 already present, or GetRow
+                    // returns null and the export reports failure.
                     fs = new FileStream(tempPath, FileMode.Open, FileAccess.Read);
                     if (extension.Equals(".xls"))
                     {
@@ -192,6 +192,7 @@ namespace costassistant.homePage.projectManagement
                     {
                         wk = new XSSFWorkbook(fs);
                     }
+                    fs.Close();
                     ISheet sheet = wk.GetSheet("sheet1");
                     ComboBox select = yearSelection_input;
                     ComboBoxItem item = (ComboBoxItem)select.SelectedItem;
@@ -200,6 +201,9 @@ namespace costassistant.homePage.projectManagement
                     cellRow2.SetCellValue(value);
                     var cellRow4 = sheet.GetRow(2).GetCell(0);
                     cellRow4.SetCellValue(heji.Content.ToString());
+                    // The data cells share one style of their own, so their borders and centring
+                    // leave the workbook's default style, and the cells that use it, as they are.
+                    ICellStyle dataStyle = wk.CreateCellStyle();
                     for (int j = 0; j < memberData.Count; j++)
                     {
                         int colIndex = 0;
@@ -210,6 +214,7 @@ namespace costassistant.homePage.projectManagement
                         //NPOI的索引从0开始
 
                         ICell cell1 = dataRow.CreateCell(colIndex++);
+                        cell1.CellStyle = dataStyle;
                         // Column 0 holds a 1-based serial number; the money values below are
                         // written as text, not numbers.
                         cell1.SetCellValue(j + 1);
@@ -222,6 +227,7 @@ namespace costassistant.homePage.projectManagement
                         cell1.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
                         ICell cell2 = dataRow.CreateCell(colIndex++);
+                        cell2.CellStyle = dataStyle;
                         cell2.SetCellValue(System.Convert.ToString(memberData[j].projectName));
                         cell2.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell2.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -232,6 +238,7 @@ namespace costassistant.homePage.projectManagement
 
 
                         ICell cell3 = dataRow.CreateCell(colIndex++);
+                        cell3.CellStyle = dataStyle;
                         cell3.SetCellValue(System.Convert.ToString(memberData[j].projectPartner));
                         cell3.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell3.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -239,6 +246,7 @@ namespace costassistant.homePage.projectManagement
                         cell3.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell4 = dataRow.CreateCell(colIndex++);
+                        cell4.CellStyle = dataStyle;
                         cell4.SetCellValue(System.Convert.ToString(memberData[j].dataType));
                         cell4.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell4.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -246,6 +254,7 @@ namespace costassistant.homePage.projectManagement
                         cell4.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell5 = dataRow.CreateCell(colIndex++);
+                        cell5.CellStyle = dataStyle;
                         cell5.SetCellValue(System.Convert.ToString(memberData[j].cost));
                         cell5.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell5.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -253,6 +262,7 @@ namespace costassistant.homePage.projectManagement
                         cell5.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell6 = dataRow.CreateCell(colIndex++);
+                        cell6.CellStyle = dataStyle;
                         cell6.SetCellValue(System.Convert.ToString(memberData[j].payment));
                         cell6.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell6.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -260,6 +270,7 @@ namespace costassistant.homePage.projectManagement
                         cell6.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell7 = dataRow.CreateCell(colIndex++);
+                        cell7.CellStyle = dataStyle;
                         cell7.SetCellValue(System.Convert.ToString(memberData[j].unpayment));
                         cell7.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell7.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -267,6 +278,7 @@ namespace costassistant.homePage.projectManagement
                         cell7.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell8 = dataRow.CreateCell(colIndex++);
+                        cell8.CellStyle = dataStyle;
                         cell8.SetCellValue(System.Convert.ToString(memberData[j].commitDate));
                         cell8.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell8.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
@@ -274,6 +286,7 @@ namespace costassistant.homePage.projectManagement
                         cell8.CellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
 
                         ICell cell9 = dataRow.CreateCell(colIndex++);
+                        cell9.CellStyle = dataStyle;
                         cell9.SetCellValue(System.Convert.ToString(memberData[j].mark));
                         cell9.CellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                         cell9.CellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;

@@ -188,6 +188,8 @@ namespace costassistant.homePage.projectManagement
                     {
                         workbook = new XSSFWorkbook(fileStream);
                     }
+                    // The workbook holds the whole template now, so its file is closed here.
+                    fileStream.Close();
 
                     // The template must contain a sheet named sheet1, and rows 1 and 2 must
                     // already have cells at these positions, since they are read rather than
@@ -210,11 +212,15 @@ namespace costassistant.homePage.projectManagement
                     // Data starts at row index 4 (Excel row 5), below the template header. Record
                     // i=0 goes to row 4 and i=9 to row 13. CreateRow replaces whatever the
                     // template holds there.
+                    // The data cells share one style of their own, so their borders and centring
+                    // leave the workbook's default style, and the cells that use it, as they are.
+                    ICellStyle dataStyle = workbook.CreateCellStyle();
                     for (int i = 0; i < memberData.Count; i++)
                     {
                         int cellNum = 0;
                         IRow row = sheet1.CreateRow(i + 4);
                         ICell cell1 = row.CreateCell(cellNum++);
+                        cell1.CellStyle = dataStyle;
                         // The first column is a running number starting at 1, not a database ID.
                         cell1.SetCellValue(i + 1);
                         cell1.CellStyle.BorderBottom = BorderStyle.Thin;
@@ -226,6 +232,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 项目名称
                         ICell cell2 = row.CreateCell(cellNum++);
+                        cell2.CellStyle = dataStyle;
                         cell2.SetCellValue(Convert.ToString(memberData[i].projectName));
                         cell2.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell2.CellStyle.BorderTop = BorderStyle.Thin;
@@ -236,6 +243,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 委托方
                         ICell cell3 = row.CreateCell(cellNum++);
+                        cell3.CellStyle = dataStyle;
                         cell3.SetCellValue(Convert.ToString(memberData[i].consigner));
                         cell3.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell3.CellStyle.BorderTop = BorderStyle.Thin;
@@ -244,6 +252,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 承接方
                         ICell cell4 = row.CreateCell(cellNum++);
+                        cell4.CellStyle = dataStyle;
                         cell4.SetCellValue(Convert.ToString(memberData[i].chengjiefang));
                         cell4.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell4.CellStyle.BorderTop = BorderStyle.Thin;
@@ -252,6 +261,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 资料类型
                         ICell cell5 = row.CreateCell(cellNum++);
+                        cell5.CellStyle = dataStyle;
                         cell5.SetCellValue(Convert.ToString(memberData[i].ziliaoleixing));
                         cell5.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell5.CellStyle.BorderTop = BorderStyle.Thin;
@@ -260,6 +270,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 费用
                         ICell cell6 = row.CreateCell(cellNum++);
+                        cell6.CellStyle = dataStyle;
                         // Amounts are written as text cells, so Excel treats them as strings
                         // rather than numbers.
                         cell6.SetCellValue(Convert.ToString(memberData[i].feiyong));
@@ -270,6 +281,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 已回
                         ICell cell7 = row.CreateCell(cellNum++);
+                        cell7.CellStyle = dataStyle;
                         cell7.SetCellValue(Convert.ToString(memberData[i].payment));
                         cell7.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell7.CellStyle.BorderTop = BorderStyle.Thin;
@@ -278,6 +290,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 未回
                         ICell cell8 = row.CreateCell(cellNum++);
+                        cell8.CellStyle = dataStyle;
                         cell8.SetCellValue(Convert.ToString(memberData[i].unpayment));
                         cell8.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell8.CellStyle.BorderTop = BorderStyle.Thin;
@@ -286,6 +299,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 提交日期
                         ICell cell9 = row.CreateCell(cellNum++);
+                        cell9.CellStyle = dataStyle;
                         cell9.SetCellValue(Convert.ToString(memberData[i].tijiaoriqi));
                         cell9.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell9.CellStyle.BorderTop = BorderStyle.Thin;
@@ -294,6 +308,7 @@ namespace costassistant.homePage.projectManagement
 
                         // 备注
                         ICell cell10 = row.CreateCell(cellNum++);
+                        cell10.CellStyle = dataStyle;
                         // This is the last exported field, so the sheet fills columns A to J.
                         // ziliaoneirong appears in the grid but is not written.
                         cell10.SetCellValue(Convert.ToString(memberData[i].beizhu));
