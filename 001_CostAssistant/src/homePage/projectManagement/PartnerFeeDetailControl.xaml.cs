@@ -30,8 +30,8 @@ namespace costassistant.homePage.projectManagement
         private ObservableCollection<PartnerFeeDetailRecord> memberData = new ObservableCollection<PartnerFeeDetailRecord>();        
         /// <summary>
         /// Order matters: loadYear selects a year before InitializeData reads SelectedItem, and
-        /// caculateHeji must run after the rows are loaded. Any exception here is swallowed, so the
-        /// window can open empty.
+        /// caculateHeji must run after the rows are loaded. Any exception here is shown in a
+        /// message box.
         /// </summary>
         public PartnerFeeDetailControl()
         {
@@ -45,6 +45,7 @@ namespace costassistant.homePage.projectManagement
             }
             catch (Exception err)
             {
+                MessageBox.Show(err.Message);
             }
         }
 
@@ -70,7 +71,7 @@ namespace costassistant.homePage.projectManagement
                     string sql;
 
                     // SelectedItem is cast without a check; with no selection the cast yields
-                    // null, Content throws, and the outer catch silently leaves the grid empty.
+                    // null, Content throws, and the catch below shows the error.
                     ComboBox select = yearSelection_input;
                     ComboBoxItem item = (ComboBoxItem)select.SelectedItem;
                     string value = item.Content.ToString();

@@ -41,8 +41,10 @@ namespace costassistant.homePage.projectManagement
                 InitializeData();
                 caculateHeji();
             }
-            catch(Exception)
-            { }
+            catch(Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
         }
 
         /// <summary>
