@@ -119,6 +119,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                         workbook = new XSSFWorkbook(fileStream);
 
                     }
+                    fileStream.Close();
 
                     // The template must hold a sheet named "sheet1". Row index 1, cell 1 is B2,
                     // which receives the project name.
@@ -127,6 +128,10 @@ namespace costassistant.toolbox.shizhengsuanliang
                     //设置分项名称
                     IRow shixiang_row = sheet.GetRow(1);
                     shixiang_row.GetCell(1).SetCellValue(projectName_input.Text);
+
+                    // The data cells share one style of their own, so the borders and centring
+                    // below leave the workbook's default style, and the template, as they are.
+                    ICellStyle cellStyle = workbook.CreateCellStyle();
 
                     for (int i = 0; i < oddCuculateSet.Count; i++)
                     {
@@ -142,12 +147,19 @@ namespace costassistant.toolbox.shizhengsuanliang
 
 
                         serialNumberCell = dataRow.CreateCell(0);
+                        serialNumberCell.CellStyle = cellStyle;
                         oddProjectNameCell = dataRow.CreateCell(1);
+                        oddProjectNameCell.CellStyle = cellStyle;
                         formulaCell = dataRow.CreateCell(2);
+                        formulaCell.CellStyle = cellStyle;
                         unitCell = dataRow.CreateCell(3);
+                        unitCell.CellStyle = cellStyle;
                         quantityCell = dataRow.CreateCell(4);
+                        quantityCell.CellStyle = cellStyle;
                         commentCell = dataRow.CreateCell(5);
+                        commentCell.CellStyle = cellStyle;
                         isCaculateCell = dataRow.CreateCell(6);
+                        isCaculateCell.CellStyle = cellStyle;
 
                         serialNumberCell.SetCellValue(i + 1);
                         serialNumberCell.CellStyle.BorderBottom = BorderStyle.Thin;
@@ -379,8 +391,9 @@ namespace costassistant.toolbox.shizhengsuanliang
                     for (int i = 0; i < oddCuculateSet.Count; i++)
                     {
                         // The filter isDel = '否' means records marked deleted do not count as
-                        // existing, so a matching row is inserted again.
-                        cmd.CommandText = "select * from T_OddCaculate where projectName=@projectName and oddProjectName=@oddProjectName and formula=@formula and unit=@unit and quantity=@quantity and comment=@comment and isCaculate=@isCaculate and userId=@userId and isDel = '否'";
+                        // existing, so a matching row is inserted again. "is" also matches an
+                        // empty field with an empty field.
+                        cmd.CommandText = "select * from T_OddCaculate where projectName=@projectName and oddProjectName is @oddProjectName and formula is @formula and unit is @unit and quantity is @quantity and comment is @comment and isCaculate is @isCaculate and userId=@userId and isDel = '否'";
                         cmd.Parameters.Clear();
                         cmd.Parameters.AddRange(new[]{
                      new System.Data.SQLite.SQLiteParameter("@projectName",  projectName_input.Text),
@@ -392,7 +405,6 @@ namespace costassistant.toolbox.shizhengsuanliang
                      new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCuculateSet[i].isCaculate),
                      new System.Data.SQLite.SQLiteParameter("@userId", MainWindow.LoginUser.ID)
                 });
-                        MessageBox.Show(cmd.CommandText);
                         sqlData = cmd.ExecuteReader();
 
                         // The reader is closed on both branches before the same command object is
@@ -423,7 +435,6 @@ namespace costassistant.toolbox.shizhengsuanliang
                      new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCuculateSet[i].isCaculate),
                      new System.Data.SQLite.SQLiteParameter("@userId", MainWindow.LoginUser.ID)
                 });
-                            MessageBox.Show(cmd.CommandText);
                             cmd.ExecuteNonQuery();
 
                         }
