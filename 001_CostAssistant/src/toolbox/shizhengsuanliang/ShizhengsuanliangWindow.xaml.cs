@@ -246,12 +246,16 @@ namespace costassistant.toolbox.shizhengsuanliang
         {
             try
             {
-            // DragMove is only valid while the left button is down, hence the check.
+            // DragMove is only valid while the left button is down, hence the check, made again
+            // when the queued call runs, as the button may be released by then.
             if (e.LeftButton == MouseButtonState.Pressed)
             {
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    this.DragMove();
+                    if (Mouse.LeftButton == MouseButtonState.Pressed)
+                    {
+                        this.DragMove();
+                    }
                 }));
 
             }
