@@ -191,9 +191,9 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 {
                     for (int i = 0; i < memberData.Count; i++)
                     {
-                        // Besides a non-blank type, a row needs a non-null heavy and a non-blank
-                        // name to be counted. area is not checked here.
-                        if (memberData[i].heavy == null || memberData[i].type == null || string.IsNullOrWhiteSpace(memberData[i].type.ToString()) || string.IsNullOrWhiteSpace(memberData[i].name))
+                        // Besides a non-blank type, a row needs a non-blank name to be counted. An
+                        // empty heavy or area counts as 0, as in the other groupings.
+                        if (memberData[i].type == null || string.IsNullOrWhiteSpace(memberData[i].type.ToString()) || string.IsNullOrWhiteSpace(memberData[i].name))
                         {
                             continue;
                         }
@@ -346,10 +346,15 @@ namespace costassistant.toolbox.gangjiegousuanliang
                     {
                         wk = new XSSFWorkbook(fs);
                     }
+                    fs.Close();
                     // The template must contain a sheet named sheet1. Otherwise tmpSheet is null,
                     // the next line throws, and the catch reports the export as failed.
                     NPOI.SS.UserModel.ISheet tmpSheet = wk.GetSheet("sheet1");
                     NPOI.SS.UserModel.IRow sheetRow = tmpSheet.GetRow(0);
+                    // The data cells share one style of their own, so the borders and centring
+                    // below leave the workbook's default style, and the template's headers, as
+                    // they are.
+                    NPOI.SS.UserModel.ICellStyle cellStyle = wk.CreateCellStyle();
                     for (int i = 0; i < data.Count; i++)
                     {
                         int j = 0;
@@ -358,8 +363,10 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         // column 0, so the first entry lands on row 2 numbered 1.
                         NPOI.SS.UserModel.IRow cellRows = tmpSheet.CreateRow(i + 2);
                         NPOI.SS.UserModel.ICell cell212 = cellRows.CreateCell(j++);
+                        cell212.CellStyle = cellStyle;
                         cell212.SetCellValue(i + 1);
                         NPOI.SS.UserModel.ICell cell213 = cellRows.CreateCell(j++);
+                        cell213.CellStyle = cellStyle;
                         cell213.SetCellValue(Convert.ToString(data[i].flag));
                         cell213.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell213.CellStyle.BorderTop = BorderStyle.Thin;
@@ -368,6 +375,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         cell213.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
                         cell213.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
                         NPOI.SS.UserModel.ICell cell21c = cellRows.CreateCell(j++);
+                        cell21c.CellStyle = cellStyle;
                         // Totals are written as text via Convert.ToString, so Excel holds them as
                         // strings, not numbers.
                         cell21c.SetCellValue(Convert.ToString(data[i].goujianzhongliang));
@@ -376,12 +384,14 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         cell21c.CellStyle.BorderRight = BorderStyle.Thin;
                         cell21c.CellStyle.BorderLeft = BorderStyle.Thin;
                         NPOI.SS.UserModel.ICell cell2lu = cellRows.CreateCell(j++);
+                        cell2lu.CellStyle = cellStyle;
                         cell2lu.SetCellValue(Convert.ToString(data[i].youqi));
                         cell2lu.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell2lu.CellStyle.BorderTop = BorderStyle.Thin;
                         cell2lu.CellStyle.BorderRight = BorderStyle.Thin;
                         cell2lu.CellStyle.BorderLeft = BorderStyle.Thin;
                         NPOI.SS.UserModel.ICell cell1gu = cellRows.CreateCell(j++);
+                        cell1gu.CellStyle = cellStyle;
                         cell1gu.SetCellValue(Convert.ToString(data[i].comment));
                         cell1gu.CellStyle.BorderBottom = BorderStyle.Thin;
                         cell1gu.CellStyle.BorderTop = BorderStyle.Thin;
