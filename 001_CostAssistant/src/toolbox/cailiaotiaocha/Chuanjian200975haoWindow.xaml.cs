@@ -21,9 +21,10 @@ namespace costassistant.toolbox.cailiaotiaocha
                 // skipped if loading throws.
                 DevExpress.Xpf.Core.ThemeManager.SetThemeName(this, "DXStyle");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // 捕获初始化异常，避免程序崩溃
+                // 捕获初始化异常，避免程序崩溃，并提示
+                System.Windows.MessageBox.Show(ex.Message);
             }
         }
     }

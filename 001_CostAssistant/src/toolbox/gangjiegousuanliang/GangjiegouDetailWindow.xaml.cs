@@ -23,6 +23,7 @@ namespace CostAssistant.toolbox.gangjiegousuanliang
             }
             catch (Exception e)
             {
+                MessageBox.Show(e.Message);
             }
         }
     }
