@@ -15,14 +15,13 @@ namespace costassistant.Util
         {
             try
             {
+                lock(locker){
                 if (conn == null)
                 {
-                    lock(locker){
                     System.Console.WriteLine(System.Threading.Thread.CurrentThread.Name + "---------------------------------------------新建数据库连接---------------------------------------------");
                     
                         conn = new SQLiteConnection("Data Source=" + Config.DBPath);
                         conn.Open();
-                    }
                    
                 }
                 else
@@ -50,7 +49,9 @@ namespace costassistant.Util
                         catch (Exception e)
                     {
                         System.Console.WriteLine("等待数据库连接出错");
+                        conn = null;
                     }
+                }
                 }
             }
             catch (Exception e)
