@@ -12,7 +12,7 @@ namespace costassistant.Util
         {
             FrameworkElement element = container as FrameworkElement;
             GridCellData cell = (item as GridCellData);
-            Project_Temp row = cell == null ? null : cell.RowData.Row as Project_Temp;
+            Project_Temp row = cell == null || cell.RowData == null ? null : cell.RowData.Row as Project_Temp;
             if (row == null || row.CommitDate == null)
                 return base.SelectTemplate(item, container);
             if (cell != null)
