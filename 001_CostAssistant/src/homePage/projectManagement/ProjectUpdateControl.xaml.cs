@@ -407,10 +407,6 @@ namespace costassistant.homePage.projectManagement
                         new SQLiteParameter("@uuid",projectUpdate.uuid)});
                     cmd.ExecuteNonQuery();
 
-                    if (projectPartnerList.Count <= 0)
-                    {
-                        return;
-                    }
                     // Loops over every grid row, blank ones included, so i stays tied to the row's
                     // place in the grid.
                     for (int i = 0; i < projectPartnerList.Count; i++)
