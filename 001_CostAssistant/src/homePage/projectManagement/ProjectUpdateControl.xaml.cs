@@ -468,8 +468,9 @@ namespace costassistant.homePage.projectManagement
                 refreshProjectHanlder.Invoke();
                 Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return;
             }
         }
