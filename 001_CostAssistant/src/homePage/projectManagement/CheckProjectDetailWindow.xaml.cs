@@ -33,7 +33,9 @@ namespace costassistant.homePage.projectManagement
                 setData();
             }
             catch (Exception err)
-            { }
+            {
+                MessageBox.Show(err.Message);
+            }
         }
         /// <summary>
         /// Fills the document-type combo with this user's type names that are not marked deleted.
@@ -58,6 +60,7 @@ namespace costassistant.homePage.projectManagement
                         this.dataType_input.Items.Add(item);
                     }
                 }
+                reader.Close();
             }
             catch (Exception e)
             {
