@@ -181,18 +181,28 @@ namespace CostAssistant.register
             // The wait dialog is opened first; each path below must close it through RefreshUI or
             // ShowUpdateHintClose.
             this.Dispatcher.Invoke(new RefreshImageSourceDelegate(ShowUpdateHint), DispatcherPriority.Send, "正在上传,请稍后...");
-            WebServiceSoapClient WSSC = new WebServiceSoapClient();
-            Bitmap img = new Bitmap((string)o);
-            MemoryStream ms = new MemoryStream();
-            img.Save(ms, ImageFormat.Gif);//将图片放到流中
-            byte[] imgdaty = new byte[ms.Length];
-            // Saving leaves the stream position at the end, so it is reset before reading the
-            // bytes back.
-            ms.Position = 0;//读时从头读
-            ms.Read(imgdaty, 0, (int)ms.Length);//从流输出图片
-            ms.Close();
-            string imageString = System.Convert.ToBase64String(imgdaty);
-            ExtResult result = WSSC.UploadImg(MainWindow.LoginUser.token, imageString, file.Name);
+            ExtResult result;
+            try
+            {
+                WebServiceSoapClient WSSC = new WebServiceSoapClient();
+                Bitmap img = new Bitmap((string)o);
+                MemoryStream ms = new MemoryStream();
+                img.Save(ms, ImageFormat.Gif);//将图片放到流中
+                byte[] imgdaty = new byte[ms.Length];
+                // Saving leaves the stream position at the end, so it is reset before reading the
+                // bytes back.
+                ms.Position = 0;//读时从头读
+                ms.Read(imgdaty, 0, (int)ms.Length);//从流输出图片
+                ms.Close();
+                string imageString = System.Convert.ToBase64String(imgdaty);
+                result = WSSC.UploadImg(MainWindow.LoginUser.token, imageString, file.Name);
+            }
+            catch (Exception e)
+            {
+                //文件不是图片或上传出错时把awaitUI关闭
+                this.Dispatcher.Invoke(new RefreshImageSourceDelegate(ShowUpdateHintClose), DispatcherPriority.Send, e.Message);
+                return;
+            }
 
             if (result.success)
             {
