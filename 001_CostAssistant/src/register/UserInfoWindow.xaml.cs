@@ -188,6 +188,7 @@ namespace CostAssistant.register
                 Bitmap img = new Bitmap((string)o);
                 MemoryStream ms = new MemoryStream();
                 img.Save(ms, ImageFormat.Gif);//将图片放到流中
+                img.Dispose();
                 byte[] imgdaty = new byte[ms.Length];
                 // Saving leaves the stream position at the end, so it is reset before reading the
                 // bytes back.
@@ -217,7 +218,7 @@ namespace CostAssistant.register
                 {
                     SQLiteCommand com = conn.CreateCommand();
                     // The local T_User row is updated inside a transaction; if it fails it is
-                    // rolled back and the wait dialog is not closed.
+                    // rolled back and the wait dialog closes with the error.
                     tx = conn.BeginTransaction();
                     com.CommandText = "update T_User set Image = @Image where ID = @ID";
                     com.Parameters.AddWithValue("@Image", user.Image);
@@ -228,7 +229,9 @@ namespace CostAssistant.register
                 }
                 catch (Exception e)
                 {
-                    tx.Rollback();
+                    if (tx != null)
+                        tx.Rollback();
+                    this.Dispatcher.Invoke(new RefreshImageSourceDelegate(ShowUpdateHintClose), DispatcherPriority.Send, e.Message);
                 }
                 finally
                 {
