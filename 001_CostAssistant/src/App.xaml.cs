@@ -334,7 +334,8 @@ namespace CostAssistant
             catch (Exception ex)
             {
                 MessageBox.Show("更新本地登录信息出错！");
-                trans.Rollback();  //增添 事务的处理
+                if (trans != null)
+                    trans.Rollback();  //增添 事务的处理
                 return false;
             }
             finally
@@ -391,7 +392,7 @@ namespace CostAssistant
                 if (sqliteReader.Read())
                 {
                     user = new CostAssistant.ServiceReference.User();
-                    user.ID = sqliteReader.GetInt16(0);
+                    user.ID = sqliteReader.GetInt32(0);
                     user.Phone = sqliteReader.GetString(1);
                     user.Pwd = sqliteReader.GetString(2);
                     user.Nick = sqliteReader.GetString(3);
