@@ -52,6 +52,9 @@ namespace CostAssistant.register
                 }
 
                 User user = MainWindow.LoginUser;
+                // A new password goes to the server in plain text; if the save fails, the login user
+                // gets back the stored (DES) password that the old-password check compares with.
+                string storedPwd = user.Pwd;
 
                 string nick = userName_input.Text.Trim();
                 string comment = comment_input.Text.Trim();
@@ -98,6 +101,7 @@ namespace CostAssistant.register
                     ExtResult ret = client.Save(user);
                     if (!ret.success)
                     {
+                        user.Pwd = storedPwd;
                         MessageBox.Show("修改用户信息失败，" + ret.msg + "!");
                         return;
                     }
@@ -113,6 +117,7 @@ namespace CostAssistant.register
                 }
                 catch (Exception ex)
                 {
+                    user.Pwd = storedPwd;
                     MessageBox.Show("修改用户信息失败,请检查网络环境是否可用！");
                     return;
                 }
