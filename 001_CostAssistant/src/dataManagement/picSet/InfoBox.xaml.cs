@@ -200,8 +200,8 @@ namespace costassistant.dataManagement.picSet
                 using (FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 {
                     HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(url);
-                    HttpWebResponse myResp = (HttpWebResponse)myRequest.GetResponse();
-                    Stream ns = myResp.GetResponseStream();
+                    using HttpWebResponse myResp = (HttpWebResponse)myRequest.GetResponse();
+                    using Stream ns = myResp.GetResponseStream();
                     long totalBytes = myResp.ContentLength;
                     byte[] nbytes = new byte[10000];
                     int nReadSize = 0;
