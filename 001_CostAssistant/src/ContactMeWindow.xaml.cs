@@ -17,8 +17,8 @@ namespace costassistant
         public ContactMeWindow()
         {
 
-            // Any failure while loading the XAML or applying the theme is swallowed, so the window
-            // may open blank instead of reporting an error.
+            // A failure while loading the XAML or applying the theme is shown in a message box; the
+            // window may then open blank.
             try
             {
                 InitializeComponent();
@@ -28,6 +28,7 @@ namespace costassistant
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }

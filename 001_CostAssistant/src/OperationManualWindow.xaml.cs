@@ -20,13 +20,13 @@ namespace CostAssistant
             try
             {
                 InitializeComponent();
-                // The theme is applied after the content is built. Failures are swallowed, so
-                // constructing the window never throws.
+                // The theme is applied after the content is built. Failures are shown in a
+                // message box, so constructing the window never throws.
                 ThemeManager.SetThemeName(this, "DXStyle");
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
     }

@@ -68,13 +68,13 @@ namespace CostAssistant.dataManagement.dataWindow
                 ziliao_memberData.Clear();
 
                 SQLiteConnection  conn = SqliteHelp.getConnection();
+                SQLiteDataReader reader = null;
                 try
                 {
 
                     // 从数据库中查询文件数据
                     SQLiteCommand cmd = conn.CreateCommand();
 
-                    SQLiteDataReader reader = null;
                     // Order is pinned rows first (IsTop), then Sequence descending. isLocalExist
                     // re-sorts the list by Name afterwards.
                     cmd.CommandText = "SELECT T_Attachment.ID, T_Attachment.Name, Path, Icon, isFileDownloaded FROM T_Attachment, T_AttachmentCategory WHERE T_Attachment.Category = T_AttachmentCategory.ID and T_AttachmentCategory.Name = @type ORDER BY IsTop DESC ,Sequence DESC";
@@ -95,9 +95,6 @@ namespace CostAssistant.dataManagement.dataWindow
                             });
                         }
                     }
-                    // The reader is closed here only when no exception occurs. closeConnection
-                    // runs either way.
-                    reader.Close();
                     // This runs while the connection is still open, before the finally block
                     // closes it.
                     isLocalExist(ziliao_memberData);
@@ -105,9 +102,12 @@ namespace CostAssistant.dataManagement.dataWindow
 
                 catch (Exception)
                 {
+                    MessageBox.Show("加载资料列表失败！");
                 }
                 finally
                 {
+                    if (reader != null)
+                        reader.Close();
                     SqliteHelp.closeConnection();
                 }
                 
@@ -312,6 +312,7 @@ namespace CostAssistant.dataManagement.dataWindow
             catch (Exception)
             {
                 MessageBox.Show("下载失败！");
+                Dispatcher.Invoke(new RefreshImageSourceDelegate(hideProgressbar), System.Windows.Threading.DispatcherPriority.Send, new object[] { new object() });
             }
         }
 

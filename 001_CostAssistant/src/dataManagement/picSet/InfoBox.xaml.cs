@@ -42,7 +42,7 @@ namespace costassistant.dataManagement.picSet
                 t.Content = name;
                 this.ToolTip = t;
 
-                if (item.isFileDownloaded == "否" || !File.Exists(path + item.Path.Substring(item.Path.IndexOf("/") + 1)))
+                if (item.isFileDownloaded == "否" || !File.Exists(path + item.Path.Substring(item.Path.LastIndexOf("/") + 1)))
                 {
                     Downloaded_Lable.Visibility = Visibility.Hidden;
                 }
