@@ -384,12 +384,10 @@ namespace costassistant
                 {
                     if (DateTime.Now.Date >= toubiaozhushouProduct.createTime && DateTime.Now.Date <= toubiaozhushouProduct.limitTime)
                     {
-                        // The program is started through explorer.exe with a relative file name.
-                        // The inner catch fires only when explorer itself cannot start, so a
-                        // missing ExcelCompare.exe never reaches that message box.
+                        // The program is started directly by its relative file name, so a
+                        // missing ExcelCompare.exe throws and reaches the inner catch.
                         ProcessStartInfo sInfo = new ProcessStartInfo();
-                        sInfo.FileName = "explorer.exe";
-                        sInfo.Arguments = "ExcelCompare.exe";
+                        sInfo.FileName = "ExcelCompare.exe";
 
                         try
                         {

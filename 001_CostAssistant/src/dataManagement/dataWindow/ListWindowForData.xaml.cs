@@ -259,6 +259,7 @@ namespace CostAssistant.dataManagement.dataWindow
             }
             catch (Exception)
             {
+                MessageBox.Show("打开失败！");
             }
         }
 

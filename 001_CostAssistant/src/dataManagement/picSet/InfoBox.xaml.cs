@@ -47,11 +47,9 @@ namespace costassistant.dataManagement.picSet
                     Downloaded_Lable.Visibility = Visibility.Hidden;
                 }
 
-                if (item.Icon != null && !item.Icon.Equals(""))
+                if (item.Icon != null && item.Icon.LastIndexOf("/") != -1)
                 {
                     int lastIndex = item.Icon.LastIndexOf("/");
-                    if (lastIndex == -1)
-                        return;
                     string iconName = item.Icon.Substring(lastIndex + 1);
                     string iconFullName = path + iconName;
                     FileInfo f = new FileInfo(iconFullName);
@@ -209,7 +207,8 @@ namespace costassistant.dataManagement.picSet
                     {
                         fs.Write(nbytes, 0, nReadSize);
                         float value = (float)(fs.Length * 100) / (float)totalBytes;
-                        this.Dispatcher.Invoke(new RefreshProgressDelegate(showProgressValue), System.Windows.Threading.DispatcherPriority.Send, value);
+                        if (totalBytes > 0)
+                            this.Dispatcher.Invoke(new RefreshProgressDelegate(showProgressValue), System.Windows.Threading.DispatcherPriority.Send, value);
                         Console.Write(value);
 
                     }

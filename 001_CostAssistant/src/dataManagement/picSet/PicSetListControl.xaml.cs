@@ -28,6 +28,7 @@ namespace costassistant.dataManagement.picSet
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
