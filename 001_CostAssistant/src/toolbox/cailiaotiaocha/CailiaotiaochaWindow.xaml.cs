@@ -158,10 +158,12 @@ namespace costassistant.toolbox.cailiaotiaocha
                 if (e.LeftButton == System.Windows.Input.MouseButtonState.Pressed)
                 {
                     // DragMove is queued on the dispatcher rather than called inside the MouseMove
-                    // handler. It only applies while the left button is still pressed.
+                    // handler. It only applies while the left button is still pressed, so that is
+                    // checked again when the queued call runs.
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        base.DragMove();
+                        if (System.Windows.Input.Mouse.LeftButton == System.Windows.Input.MouseButtonState.Pressed)
+                            base.DragMove();
                     }
                     ));
                 }

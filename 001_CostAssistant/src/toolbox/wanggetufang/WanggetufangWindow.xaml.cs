@@ -146,9 +146,9 @@ namespace costassistant.toolbox.wanggetufang
                 if (e.LeftButton == MouseButtonState.Pressed)
                 {
                     // DragMove is queued on the dispatcher instead of called inside the mouse
-                    // handler. It only works while the left button is held, which the check above
-                    // ensures when the move is queued.
-                    this.Dispatcher.BeginInvoke(new Action(() => { this.DragMove(); }), new object[0]);
+                    // handler. It only works while the left button is held, which is checked when
+                    // the move is queued and again when it runs.
+                    this.Dispatcher.BeginInvoke(new Action(() => { if (Mouse.LeftButton == MouseButtonState.Pressed) this.DragMove(); }), new object[0]);
                 }
             }
             catch (Exception)
