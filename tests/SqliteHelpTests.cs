@@ -41,7 +41,8 @@ public class SqliteHelpTests
                 var b = new Thread(caller) { IsBackground = true };
                 a.Start();
                 b.Start();
-                Thread.Sleep(300);
+                SpinWait.SpinUntil(() => Volatile.Read(ref handedOut) > 0, 5000);
+                Thread.Sleep(100);
                 Assert.Equal(1, Volatile.Read(ref handedOut));
                 SqliteHelp.closeConnection();
                 Assert.True(a.Join(5000) && b.Join(5000));
