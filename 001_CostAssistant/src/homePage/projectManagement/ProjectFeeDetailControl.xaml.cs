@@ -211,12 +211,13 @@ namespace costassistant.homePage.projectManagement
                     ICell caculateRowCell = caculateRow.GetCell(0);
                     caculateRowCell.SetCellValue(heji.Content.ToString());
 
-                    // Data starts at row index 4 (Excel row 5), below the template header. Record
-                    // i=0 goes to row 4 and i=9 to row 13. CreateRow replaces whatever the
-                    // template holds there.
                     // The data cells share one style of their own, so their borders and centring
                     // leave the workbook's default style, and the cells that use it, as they are.
                     ICellStyle dataStyle = workbook.CreateCellStyle();
+
+                    // Data starts at row index 4 (Excel row 5), below the template header. Record
+                    // i=0 goes to row 4 and i=9 to row 13. CreateRow replaces whatever the
+                    // template holds there.
                     for (int i = 0; i < memberData.Count; i++)
                     {
                         int cellNum = 0;
