@@ -346,7 +346,8 @@ namespace costassistant.homePage.projectManagement
             }
         }
         /// <summary>
-        /// Lists the years from 2016 to the current one and selects the current year.
+        /// Lists the years from 2016 to the current one and selects the current year; a clock
+        /// before 2016 selects 2016.
         /// </summary>
         private void loadYear()
         {
@@ -384,6 +385,8 @@ namespace costassistant.homePage.projectManagement
                     yearSelection_input.SelectedIndex = 10;
                 else if (yearNow > 2026)
                     yearSelection_input.SelectedIndex = yearNow - 2016;
+                else
+                    yearSelection_input.SelectedIndex = 0;
 
   
 

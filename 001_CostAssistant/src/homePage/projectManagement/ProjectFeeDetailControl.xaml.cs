@@ -391,7 +391,8 @@ namespace costassistant.homePage.projectManagement
             try
             {
                 // Selects the combo item for today's year, where index = year - 2016 (2019 gives
-                // 3). Setting SelectedIndex fires currentYear_Changed, which loads the data.
+                // 3), or 2016 for a clock before it. Setting SelectedIndex fires
+                // currentYear_Changed, which loads the data.
                 int currentYear_number = DateTime.Now.Year;
                 // The XAML lists 2016 to 2026; the later years up to this one are added here.
                 for (int year = 2027; year <= currentYear_number; year++)
@@ -424,6 +425,8 @@ namespace costassistant.homePage.projectManagement
                     yearSelection_input.SelectedIndex = 10;
                 else if (currentYear_number > 2026)
                     yearSelection_input.SelectedIndex = currentYear_number - 2016;
+                else
+                    yearSelection_input.SelectedIndex = 0;
 
                 currentYear.Content = "当前年份：" + currentYear_number;
             }
