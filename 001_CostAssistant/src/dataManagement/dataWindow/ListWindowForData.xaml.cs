@@ -69,11 +69,12 @@ namespace CostAssistant.dataManagement.dataWindow
 
                 SQLiteConnection  conn = SqliteHelp.getConnection();
                 SQLiteDataReader reader = null;
+                SQLiteCommand cmd = null;
                 try
                 {
 
                     // 从数据库中查询文件数据
-                    SQLiteCommand cmd = conn.CreateCommand();
+                    cmd = conn.CreateCommand();
 
                     // Order is pinned rows first (IsTop), then Sequence descending. isLocalExist
                     // re-sorts the list by Name afterwards.
@@ -108,6 +109,8 @@ namespace CostAssistant.dataManagement.dataWindow
                 {
                     if (reader != null)
                         reader.Close();
+                    if (cmd != null)
+                        cmd.Dispose();
                     SqliteHelp.closeConnection();
                 }
                 
