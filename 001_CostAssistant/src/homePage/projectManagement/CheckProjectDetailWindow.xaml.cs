@@ -44,10 +44,11 @@ namespace costassistant.homePage.projectManagement
         private void loadInfoType()
         {
             SQLiteConnection Connection = SqliteHelp.getConnection();
+            SQLiteCommand command = null;
+            SQLiteDataReader reader = null;
             try
             {
-                SQLiteCommand command = Connection.CreateCommand();
-                SQLiteDataReader reader = null;
+                command = Connection.CreateCommand();
                 command.CommandText = "select Name from T_InfoType where T_InfoType.IsDel='否' and T_InfoType.UserID = @userId";
                 command.Parameters.AddWithValue("@userId", MainWindow.LoginUser.ID);
                 reader = command.ExecuteReader();
@@ -60,7 +61,6 @@ namespace costassistant.homePage.projectManagement
                         this.dataType_input.Items.Add(item);
                     }
                 }
-                reader.Close();
             }
             catch (Exception e)
             {
@@ -68,6 +68,10 @@ namespace costassistant.homePage.projectManagement
             }
             finally
             {
+                if (reader != null)
+                    reader.Close();
+                if (command != null)
+                    command.Dispose();
                 SqliteHelp.closeConnection();
             }
         }
@@ -78,10 +82,11 @@ namespace costassistant.homePage.projectManagement
         private void setData()
         {
             SQLiteConnection Connection = SqliteHelp.getConnection();
+            SQLiteCommand command = null;
+            SQLiteDataReader reader = null;
             try
             {
-                SQLiteCommand command = Connection.CreateCommand();
-                SQLiteDataReader reader = null;
+                command = Connection.CreateCommand();
                 command.CommandText = "SELECT T_Project.Name, T_Project.Consigner, T_Project.Unit, T_Project.CommitDate, T_Project.Text, T_Project.ProgressState, T_Project.ContractAmount, T_Project.Mark, T_Project.SubjectsType, T_Project.Miniature, T_Project.Payment, T_InfoType.Name FROM T_Project, T_InfoType WHERE T_Project.DataType = T_InfoType.ID AND T_Project.ID = @projectId AND T_InfoType.UserID = @userId AND T_Project.UserId = @userId";
                 command.Parameters.AddWithValue("@projectId", project_temp.ProjectId);
                 command.Parameters.AddWithValue("@userId", MainWindow.LoginUser.ID);
@@ -121,6 +126,10 @@ namespace costassistant.homePage.projectManagement
             }
             finally
             {
+                if (reader != null)
+                    reader.Close();
+                if (command != null)
+                    command.Dispose();
                 SqliteHelp.closeConnection();
             }
         }
