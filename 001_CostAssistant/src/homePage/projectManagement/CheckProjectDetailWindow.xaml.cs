@@ -118,7 +118,6 @@ namespace costassistant.homePage.projectManagement
                     costs[i].Text = reader.GetDouble(1).ToString();
                     showInComboBox(payments[i], reader.GetDouble(2).ToString());
                 }
-                reader.Close();
             }
             catch (Exception e)
             {
