@@ -46,7 +46,7 @@ namespace Update
             }
         }
 
-        private void DownLoad(string url,string vesion)
+        private void DownLoad(string url,string version)
         {
             var req = WebRequest.Create(url);
             var res = req.GetResponse();
@@ -61,7 +61,7 @@ namespace Update
             {
                 try
                 {
-                    fileName = Config.DownDir+vesion+".exe";
+                    fileName = Config.DownDir+version+".exe";
                     using (Stream stream = res.GetResponseStream())
                     using (Stream out_stream = new FileStream(fileName, FileMode.Create))
                     {
