@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.CodeDom.Compiler;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media.Animation;
@@ -8,14 +7,13 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Core;
 using Microsoft.Win32;
 using System.Windows.Controls.Primitives;
-using System.Windows.Markup;
 
 namespace ExcelCompare
 {
     /// <summary>
     /// MainWindow.xaml 的交互逻辑
     /// </summary>
-    public partial class MainWindow : DXWindow, System.Windows.Markup.IComponentConnector
+    public partial class MainWindow : DXWindow
     {
         private List<ProjectItem> dataList1;
         private List<ProjectItem> dataList2;
@@ -126,8 +124,8 @@ namespace ExcelCompare
                 // Loops to the longer length so rows that exist in only one list are still
                 // visited; for example with 5 and 8 rows, indices 5 to 7 flag every field of the
                 // extra rows in the second list.
-                int temp = dataList1.Count < dataList2.Count ? dataList2.Count : dataList1.Count;
-                for (var i = 0; i < temp; i++)
+                int maxCount = dataList1.Count < dataList2.Count ? dataList2.Count : dataList1.Count;
+                for (var i = 0; i < maxCount; i++)
                 {
                     ProjectItem item = null;
                     ProjectItem item2 = null;
