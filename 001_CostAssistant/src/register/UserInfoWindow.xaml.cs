@@ -248,13 +248,13 @@ namespace CostAssistant.register
 
         public void ShowUpdateHint(string o)
         {
-            tfb.CreateWaitDialog((string)o);
+            tfb.CreateWaitDialog(o);
         }
 
         public void ShowUpdateHintClose(string o)
         {
             tfb.DoClose();
-            MessageBox.Show((string)o);
+            MessageBox.Show(o);
         }
 
         public void RefreshUI(string o)
