@@ -354,10 +354,10 @@ namespace CostAssistant
             costassistant.TutorialFormBase tuto = new costassistant.TutorialFormBase();
             tuto.CreateWaitDialog("正在进行数据同步，请稍后...");
             syncData.SyncData syncDataClass = new syncData.SyncData();
-            System.Threading.Thread myThread1 = new Thread(new ThreadStart(syncDataClass.syncAllForLogin));
-            myThread1.Name = "syncData";
-            myThread1.Start();
-            while (myThread1.ThreadState != System.Threading.ThreadState.Stopped)
+            System.Threading.Thread syncThread = new Thread(new ThreadStart(syncDataClass.syncAllForLogin));
+            syncThread.Name = "syncData";
+            syncThread.Start();
+            while (syncThread.ThreadState != System.Threading.ThreadState.Stopped)
             {
                 Thread.Sleep(10);
             }
@@ -447,7 +447,7 @@ namespace CostAssistant
                 }
                 builder.AppendFormat("\n {0}", e.Exception.StackTrace);
 
-                MessageBox.Show(@builder.ToString());
+                MessageBox.Show(builder.ToString());
 
                 e.Handled = true;
             }

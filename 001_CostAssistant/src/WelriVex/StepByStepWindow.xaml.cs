@@ -264,11 +264,11 @@ public void init()
         {
             // ConfigurationUserLevel.None opens the executable's own config file, and Save writes
             // back to it.
-            Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             // The IsShowStep key must already exist in appSettings, as the indexer returns null
             // for a missing key. Checking the box writes "0".
-            cfa.AppSettings.Settings["IsShowStep"].Value = "0";
-            cfa.Save();
+            config.AppSettings.Settings["IsShowStep"].Value = "0";
+            config.Save();
         }
         /// <summary>
         /// 设置系统配置文件---启动后显示
@@ -277,10 +277,10 @@ public void init()
         /// <param name="e"></param>
         private void checkBox1_Unchecked(object sender, RoutedEventArgs e)
         {
-            Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             // Unchecking writes "1" back to the same key.
-            cfa.AppSettings.Settings["IsShowStep"].Value = "1";
-            cfa.Save();
+            config.AppSettings.Settings["IsShowStep"].Value = "1";
+            config.Save();
         }
         /// <summary>
         /// 关闭帮助提示窗口

@@ -184,20 +184,20 @@ namespace CostAssistant.register
             ExtResult result;
             try
             {
-                WebServiceSoapClient WSSC = new WebServiceSoapClient();
-                byte[] imgdaty;
+                WebServiceSoapClient client = new WebServiceSoapClient();
+                byte[] imgData;
                 using (Bitmap img = new Bitmap((string)o))
                 using (MemoryStream ms = new MemoryStream())
                 {
                     img.Save(ms, ImageFormat.Gif);//将图片放到流中
-                    imgdaty = new byte[ms.Length];
+                    imgData = new byte[ms.Length];
                     // Saving leaves the stream position at the end, so it is reset before reading
                     // the bytes back.
                     ms.Position = 0;//读时从头读
-                    ms.Read(imgdaty, 0, (int)ms.Length);//从流输出图片
+                    ms.Read(imgData, 0, (int)ms.Length);//从流输出图片
                 }
-                string imageString = System.Convert.ToBase64String(imgdaty);
-                result = WSSC.UploadImg(MainWindow.LoginUser.token, imageString, file.Name);
+                string imageString = System.Convert.ToBase64String(imgData);
+                result = client.UploadImg(MainWindow.LoginUser.token, imageString, file.Name);
             }
             catch (Exception e)
             {

@@ -192,10 +192,10 @@ namespace costassistant.syncData
                 }
                 dataReader.Close();
                 WebServiceSoapClient webServiceSoapClient = new WebServiceSoapClient();
-                ExtResult extResult2= webServiceSoapClient.SaveProject(MainWindow.LoginUser.token, infoTypeList.ToArray(), projectList.ToArray(), projectUserList.ToArray(),
+                ExtResult extResult= webServiceSoapClient.SaveProject(MainWindow.LoginUser.token, infoTypeList.ToArray(), projectList.ToArray(), projectUserList.ToArray(),
                     projectUserMappingList.ToArray());
-                MessageBox.Show(extResult2.success + "====" + extResult2.msg);
-                ProjectData projectDataResult = (ProjectData)extResult2.obj;
+                MessageBox.Show(extResult.success + "====" + extResult.msg);
+                ProjectData projectDataResult = (ProjectData)extResult.obj;
                 System.Console.WriteLine(projectDataResult);
             }
             catch (Exception ex)
