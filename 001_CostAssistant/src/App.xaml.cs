@@ -163,7 +163,7 @@ namespace CostAssistant
             try
             {
                 //Make sure the window is not minimized or maximized
-                CostAssistant.Util.WIN32API.ShowWindowAsync(instance.MainWindowHandle, 1);
+                CostAssistant.Util.WIN32API.ShowWindowAsync(instance.MainWindowHandle, (int)WindowShowStyle.ShowNormal);
 
                 //Set the real intance to foreground window
                 CostAssistant.Util.WIN32API.SetForegroundWindow(instance.MainWindowHandle);
