@@ -402,7 +402,7 @@ namespace costassistant.dataManagement.feeStandard
                     shoufeijishu_label.Content = "编制（审核）工程造价（万元）：";
                     zhaobiaoleixing = "2.1 建筑、市政、园林";
                 }
-                else if (text.Equals("2.2 安装" + "、" + "装饰" + "、" + "维修"))
+                else if (text.Equals("2.2 安装、装饰、维修"))
                 {
                     ratio1 = 0.0065;
                     ratio2 = 0.0055;
