@@ -270,7 +270,7 @@ namespace CostAssistant.dataManagement.dataWindow
         {
             try
             {
-                if ( false == WelriVex.LocalNetworkStatus.IsConnection())
+                if (!WelriVex.LocalNetworkStatus.IsConnection())
                 {
                     MessageBox.Show("下载失败，网络连接不可用！");
                     // Controls belong to the UI thread, so progressBar is hidden through

@@ -217,7 +217,7 @@ namespace costassistant.dataManagement.feeStandard {
                     leiji.Visibility = Visibility.Visible;
                     range1.Content = "0----100:    100 × " + ratio1 + " = " + 100 * ratio1;
                     range2.Content = "100----500:    400 × " + ratio2 + " = " + 400 * ratio2;
-                    range3.Content = "500----1000:    500 × " + ratio3 + " = " + 500 * ratio3; ;
+                    range3.Content = "500----1000:    500 × " + ratio3 + " = " + 500 * ratio3;
                     range4.Content = "1000----5000:    4000 × " + ratio4 + " = " + 4000 * ratio4;
                     range5.Content = "5000----" + value + ":    " + (value - 5000) + " × " + ratio5 + " = " + (value - 5000) * ratio5;
                     leiji.Content = "各项结果累计为：" + result + "（万元）";
@@ -299,7 +299,7 @@ namespace costassistant.dataManagement.feeStandard {
                     value = double.Parse(zhekou.Text) / 100.0;
                     // Rounded to 6 decimals, the same as the standard fee, so floating-point tails
                     // do not show in the label.
-                    result = Math.Round((double)(b1 * value), 6);
+                    result = Math.Round(b1 * value, 6);
                     zhekoushoufei_label.Content = result;
                 }
                 else
@@ -320,10 +320,10 @@ namespace costassistant.dataManagement.feeStandard {
             try
             {
                 result = value * ratio1;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         /// <summary>
@@ -337,10 +337,10 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // For service tendering with 300: 100 × 0.015 + 200 × 0.008 = 1.5 + 1.6 = 3.1.
                 result = 100 * ratio1 + (value - 100) * ratio2;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         private double between500and1000(double value)
@@ -351,10 +351,10 @@ namespace costassistant.dataManagement.feeStandard {
                 // For service tendering with 600: 1.5 + 400 × 0.008 + 100 × 0.0045 = 1.5 + 3.2 +
                 // 0.45 = 5.15.
                 result = 100 * ratio1 + 400 * ratio2 + (value - 500) * ratio3;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         private double between1000and5000(double value)
@@ -364,10 +364,10 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // For works tendering with 2000: 1 + 2.8 + 2.75 + 1000 × 0.0035 = 10.05.
                 result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + (value - 1000) * ratio4;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         private double between5000and10000(double value)
@@ -377,10 +377,10 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // The four full bands are 100, 400, 500 and 4000 wide. Together they cover 0–5000.
                 result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + 4000 * ratio4 + (value - 5000) * ratio5;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         private double between10000and100000(double value)
@@ -390,10 +390,10 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // The five full bands cover 0–10000, and the remainder is charged at ratio6.
                 result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + 4000 * ratio4 + 5000 * ratio5 + (value - 10000) * ratio6;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         private double above100000(double value)
@@ -403,10 +403,10 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // The six full bands cover 0–100000, and the remainder is charged at ratio7.
                 result = 100 * ratio1 + 400 * ratio2 + 500 * ratio3 + 4000 * ratio4 + 5000 * ratio5 + 90000 * ratio6 + (value - 100000) * ratio7;
-                return Math.Round((double)(result), 6);
+                return Math.Round(result, 6);
             }
             catch (Exception) { }
-            return Math.Round((double)(result), 6);
+            return Math.Round(result, 6);
         }
 
         //切换收费类型

@@ -240,10 +240,8 @@ namespace costassistant.dataManagement.infoPrice
                 // reset to 0 above, so the first request always asks for page 1, e.g. 0 -> 1 with
                 // pageSize 50 covering rows 1 to 50.
                 ServiceReference.GridDataResultOfPriceInfo result = client.ListByParm(this.name, this.periodical, this.province, this.city, this.county, this.startTime, this.endTime, pageIndex = pageIndex + 1, this.pageSize);
-                // totalPage bounds the next-page handlers. It is parsed from the string form of
-                // result.totalPage, so a value that doesn't print as an int throws into the catch
-                // below.
-                totalPage = int.Parse(result.totalPage.ToString());
+                // totalPage bounds the next-page handlers.
+                totalPage = result.totalPage;
                 // The label text ends in "当前第" because the currentPage label and the "页" TextBlock
                 // follow it in the layout and complete the sentence.
                 this.total.Content = "共 " + result.total + " 条数据，" + result.totalPage + " 页，当前第";

@@ -254,7 +254,7 @@ namespace costassistant.dataManagement.infoPrice
                     endTime = null;
                 WebServiceSoapClient client = new WebServiceSoapClient();
                 GridDataResultOfPriceInfo result = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex+=1, pageSize);
-                totalPage = int.Parse(result.totalPage.ToString());
+                totalPage = result.totalPage;
                 // The current page number goes in a separate label. The paging handlers read it
                 // back to decide whether to move.
                 total.Content = "共 " + result.total + " 条数据，" + result.totalPage + " 页，当前第";

@@ -206,7 +206,7 @@ namespace costassistant.dataManagement.picSet
                     while ((nReadSize = ns.Read(nbytes, 0, nbytes.Length)) > 0)
                     {
                         fs.Write(nbytes, 0, nReadSize);
-                        float value = (float)(fs.Length * 100) / (float)totalBytes;
+                        float value = (float)(fs.Length * 100) / totalBytes;
                         if (totalBytes > 0)
                             this.Dispatcher.Invoke(new RefreshProgressDelegate(showProgressValue), System.Windows.Threading.DispatcherPriority.Send, value);
                         Console.Write(value);
@@ -278,11 +278,11 @@ namespace costassistant.dataManagement.picSet
                 Ziliao item = (Ziliao)obj;
                 if (WelriVex.LocalNetworkStatus.IsConnection())
                 {
-                    int lastIndex = item.Path.ToString().LastIndexOf("/");
+                    int lastIndex = item.Path.LastIndexOf("/");
                     if (lastIndex == -1)
                         return;
-                    string fileName = item.Path.ToString().Substring(lastIndex + 1);
-                    bool downloadSuc = DownLoadSoft(Config.UrlAddress + item.Path.ToString(), path + fileName);
+                    string fileName = item.Path.Substring(lastIndex + 1);
+                    bool downloadSuc = DownLoadSoft(Config.UrlAddress + item.Path, path + fileName);
                     if (downloadSuc)
                     {
                         try
@@ -290,7 +290,7 @@ namespace costassistant.dataManagement.picSet
                             SQLiteConnection conn = SqliteHelp.getConnection();
                             SQLiteCommand cmd = conn.CreateCommand();
                             cmd.CommandText = "UPDATE T_Attachment SET isFileDownloaded = '是' WHERE Path = @path";
-                            cmd.Parameters.AddWithValue("@path", item.Path.ToString());
+                            cmd.Parameters.AddWithValue("@path", item.Path);
                             cmd.ExecuteNonQuery();
                         }
                         catch (Exception ex)
