@@ -29,25 +29,25 @@ namespace costassistant.dataManagement.feeStandard
                 // This panel also holds the province combo. Switching province clears the combo
                 // along with everything else and replaces the whole view with that province's
                 // control.
-                StackPanel page_1 = this.FindName("geshengzaojiawenjian") as StackPanel;
-                ComboBox keyword_input = sender as ComboBox;
-                ComboBoxItem currentUnitType = (ComboBoxItem)keyword_input.SelectedItem;
+                StackPanel geshengzaojiawenjian = this.FindName("geshengzaojiawenjian") as StackPanel;
+                ComboBox comboBox = sender as ComboBox;
+                ComboBoxItem selectedItem = (ComboBoxItem)comboBox.SelectedItem;
                 // Trimmed so that surrounding spaces in item content do not prevent a match.
-                string currentUnit = currentUnitType.Content.ToString().Trim();
-                if (currentUnit.Equals("重庆"))
+                string selectedContent = selectedItem.Content.ToString().Trim();
+                if (selectedContent.Equals("重庆"))
                 {
-                    page_1.Children.Clear();
-                    page_1.Children.Add(new GeshengzaojiaForChongqingControl());
+                    geshengzaojiawenjian.Children.Clear();
+                    geshengzaojiawenjian.Children.Add(new GeshengzaojiaForChongqingControl());
                 }
-                if (currentUnit.Equals("贵州"))
+                if (selectedContent.Equals("贵州"))
                 {
-                    page_1.Children.Clear();
-                    page_1.Children.Add(new GeshengzaojiaForGuizhouControl());
+                    geshengzaojiawenjian.Children.Clear();
+                    geshengzaojiawenjian.Children.Add(new GeshengzaojiaForGuizhouControl());
                 }
-                if (currentUnit.Equals("四川"))
+                if (selectedContent.Equals("四川"))
                 {
-                    page_1.Children.Clear();
-                    page_1.Children.Add(new GeshengzaojiaForSichuanControl());
+                    geshengzaojiawenjian.Children.Clear();
+                    geshengzaojiawenjian.Children.Add(new GeshengzaojiaForSichuanControl());
                 }
             }
             catch (Exception)

@@ -22,8 +22,8 @@ namespace costassistant.dataManagement.feeStandard
         double ratio4 = 0;
         //第五区间段（>10000）的费率
         double ratio5 = 0;
-        //招标类型
-        private string zhaobiaoleixing = null;
+        //咨询类型
+        private string zixunleixing = null;
         //所计算的区间段，1表示第一段，2表示第二段...
         private int range = 0;
 
@@ -153,7 +153,7 @@ namespace costassistant.dataManagement.feeStandard
                 range6.Visibility = Visibility.Collapsed;
 
                 //调整格式，
-                title3.Content = "计算类型为：" + zhaobiaoleixing;
+                title3.Content = "计算类型为：" + zixunleixing;
                 title4.Content = "计算基数为：" + gongchengzaojia.Text;
                 if (range == 1)
                 {
@@ -378,7 +378,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0008;
                     zixunleixing_select.Content = "当前选择：1.1 建筑、市政、园林";
                     shoufeijishu_label.Content = "概算工程造价（万元）：";
-                    zhaobiaoleixing = "1.1 建筑、市政、园林";
+                    zixunleixing = "1.1 建筑、市政、园林";
                 }
                 else if (text.Equals("1.2 安装、装饰、维修"))
                 {
@@ -389,7 +389,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0012;
                     zixunleixing_select.Content = "当前选择：1.2 安装、装饰、维修";
                     shoufeijishu_label.Content = "概算工程造价（万元）：";
-                    zhaobiaoleixing = "1.2 安装、装饰、维修";
+                    zixunleixing = "1.2 安装、装饰、维修";
                 }
                 else if (text.Equals("2.1 建筑、市政、园林"))
                 {
@@ -400,7 +400,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0012;
                     zixunleixing_select.Content = "当前选择：2.1 建筑、市政、园林";
                     shoufeijishu_label.Content = "编制（审核）工程造价（万元）：";
-                    zhaobiaoleixing = "2.1 建筑、市政、园林";
+                    zixunleixing = "2.1 建筑、市政、园林";
                 }
                 else if (text.Equals("2.2 安装、装饰、维修"))
                 {
@@ -411,7 +411,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.002;
                     zixunleixing_select.Content = "当前选择：2.2 安装、装饰、维修";
                     shoufeijishu_label.Content = "编制（审核）工程造价（万元）：";
-                    zhaobiaoleixing = "2.2 安装、装饰、维修";
+                    zixunleixing = "2.2 安装、装饰、维修";
                 }
                 else if (text.Equals("3.1.1 建筑、市政、园林"))
                 {
@@ -422,7 +422,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0015;
                     zixunleixing_select.Content = "当前选择：3.1.1 建筑、市政、园林";
                     shoufeijishu_label.Content = "送审工程造价（万元）：";
-                    zhaobiaoleixing = "3.1.1 建筑、市政、园林";
+                    zixunleixing = "3.1.1 建筑、市政、园林";
                 }
                 else if (text.Equals("3.1.2 安装、装饰、维修"))
                 {
@@ -433,7 +433,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0025;
                     zixunleixing_select.Content = "当前选择：3.1.2 安装、装饰、维修";
                     shoufeijishu_label.Content = "送审工程造价（万元）：";
-                    zhaobiaoleixing = "3.1.2 安装、装饰、维修";
+                    zixunleixing = "3.1.2 安装、装饰、维修";
                 }
                 else if (text.Equals("3.2 审减效益费"))
                 {
@@ -444,7 +444,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0009;
                     zixunleixing_select.Content = "当前选择：3.2 审减效益费";
                     shoufeijishu_label.Content = "审减额（万元）：";
-                    zhaobiaoleixing = "3.2 审减效益费";
+                    zixunleixing = "3.2 审减效益费";
                 }
                 else if (text.Equals("4.工程造价纠纷鉴定"))
                 {
@@ -455,7 +455,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0008;
                     zixunleixing_select.Content = "当前选择：4.工程造价纠纷鉴定";
                     shoufeijishu_label.Content = "鉴定工程造价（万元）：";
-                    zhaobiaoleixing = "4.工程造价纠纷鉴定";
+                    zixunleixing = "4.工程造价纠纷鉴定";
                 }
                 else if (text.Equals("5.施工阶段工程造价全过程控制"))
                 {
@@ -466,7 +466,7 @@ namespace costassistant.dataManagement.feeStandard
                     ratio5 = 0.0008;
                     zixunleixing_select.Content = "当前选择：5.施工阶段工程造价全过程控制";
                     shoufeijishu_label.Content = "送审工程造价（万元）：";
-                    zhaobiaoleixing = "5.施工阶段工程造价全过程控制";
+                    zixunleixing = "5.施工阶段工程造价全过程控制";
                 }
                 // Recalculated right away so that switching service type updates the fee for a
                 // cost that is already entered.
@@ -483,8 +483,7 @@ namespace costassistant.dataManagement.feeStandard
         {
             try
             {
-                string boaogao = "";
-                boaogao = title1.Content + System.Environment.NewLine
+                string baogao = title1.Content + System.Environment.NewLine
                 + title2.Content + System.Environment.NewLine
                 + title3.Content + System.Environment.NewLine
                 + title4.Content + System.Environment.NewLine
@@ -494,29 +493,29 @@ namespace costassistant.dataManagement.feeStandard
                 // a null here. A label that is collapsed but still holds text from an earlier
                 // calculation is left out.
                 if (range1.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range1.Content.ToString()))
-                    boaogao = boaogao + range1.Content + System.Environment.NewLine;
+                    baogao = baogao + range1.Content + System.Environment.NewLine;
                 if (range2.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range2.Content.ToString()))
-                    boaogao = boaogao + range2.Content + System.Environment.NewLine;
+                    baogao = baogao + range2.Content + System.Environment.NewLine;
                 if (range3.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range3.Content.ToString()))
-                    boaogao = boaogao + range3.Content + System.Environment.NewLine;
+                    baogao = baogao + range3.Content + System.Environment.NewLine;
                 if (range4.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range4.Content.ToString()))
-                    boaogao = boaogao + range4.Content + System.Environment.NewLine;
+                    baogao = baogao + range4.Content + System.Environment.NewLine;
                 if (range5.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range5.Content.ToString()))
-                    boaogao = boaogao + range5.Content + System.Environment.NewLine;
+                    baogao = baogao + range5.Content + System.Environment.NewLine;
                 if (range6.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range6.Content.ToString()))
-                    boaogao = boaogao + range6.Content + System.Environment.NewLine;
+                    baogao = baogao + range6.Content + System.Environment.NewLine;
                 if (range7.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(range7.Content.ToString()))
-                    boaogao = boaogao + range7.Content + System.Environment.NewLine;
+                    baogao = baogao + range7.Content + System.Environment.NewLine;
 
                 if (xian.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(xian.Content.ToString()))
-                    boaogao = boaogao + xian.Content + System.Environment.NewLine;
+                    baogao = baogao + xian.Content + System.Environment.NewLine;
 
                 if (leiji.Visibility == Visibility.Visible && !string.IsNullOrWhiteSpace(leiji.Content.ToString()))
-                    boaogao = boaogao + leiji.Content + System.Environment.NewLine;
+                    baogao = baogao + leiji.Content + System.Environment.NewLine;
 
                 // Clipboard access can fail while another process holds the clipboard. The catch
                 // reports this with a message instead of the success message.
-                Clipboard.SetText(boaogao);
+                Clipboard.SetText(baogao);
 
             }
             catch (Exception e2)

@@ -282,9 +282,9 @@ namespace costassistant.dataManagement.feeStandard {
             {
                 // The standard fee is read back from the label text, not from a field. An empty
                 // label throws here, and the throw is caught.
-                double b1 = double.Parse(biaozhunshoufei_label.Content.ToString());
+                double biaozhunshoufei = double.Parse(biaozhunshoufei_label.Content.ToString());
                 // A zero standard fee clears the discounted value.
-                if (b1 == 0)
+                if (biaozhunshoufei == 0)
                 {
                     zhekoushoufei_label.Content = null;
                     return;
@@ -299,7 +299,7 @@ namespace costassistant.dataManagement.feeStandard {
                     value = double.Parse(zhekou.Text) / 100.0;
                     // Rounded to 6 decimals, the same as the standard fee, so floating-point tails
                     // do not show in the label.
-                    result = Math.Round(b1 * value, 6);
+                    result = Math.Round(biaozhunshoufei * value, 6);
                     zhekoushoufei_label.Content = result;
                 }
                 else
@@ -542,17 +542,17 @@ namespace costassistant.dataManagement.feeStandard {
         {
             try
             {
-                ProcessStartInfo dxcaiji = new ProcessStartInfo();
+                ProcessStartInfo startInfo = new ProcessStartInfo();
                 // Passing the document path to explorer.exe opens it with whatever program is
                 // associated with .doc files.
-                dxcaiji.FileName = "explorer.exe";
+                startInfo.FileName = "explorer.exe";
                 // The regulation document is expected under the application's base folder, in a
                 // subfolder named 收费标准文件.
-                dxcaiji.Arguments = Config.SystemBase + "\\收费标准文件\\《招标代理服务收费管理暂行办法》计价格[2002]1980号文&发改价格[2011]534号.doc";
+                startInfo.Arguments = Config.SystemBase + "\\收费标准文件\\《招标代理服务收费管理暂行办法》计价格[2002]1980号文&发改价格[2011]534号.doc";
                 try
                 {
                     // The inner try makes only a launch failure show the "打开失败" message.
-                    Process.Start(dxcaiji);
+                    Process.Start(startInfo);
                 }
                 catch (Exception)
                 {
