@@ -205,24 +205,24 @@ namespace CostAssistant.dataManagement.dataWindow
                 bool exist = false;
                 // The same folder-stripping rule as isLocalExist, so the list marker and the file
                 // opened here agree.
-                string name2 = (dataList.GetFocusedRow() as Ziliao).Path;
+                string name = (dataList.GetFocusedRow() as Ziliao).Path;
                 string localFileName = null;
                 if (path.Equals(Config.jiafeitiaozhengPath))
                 {
-                    exist = System.IO.File.Exists(path + name2.Replace("价费调整/", ""));
-                    localFileName = path + name2.Replace("价费调整/", "");
+                    exist = System.IO.File.Exists(path + name.Replace("价费调整/", ""));
+                    localFileName = path + name.Replace("价费调整/", "");
                 }
                 else
                     if (path.Equals(Config.CankaozhiPath))
                     {
-                        exist = System.IO.File.Exists(path + name2.Replace("指标参考值/", ""));
-                        localFileName = path + name2.Replace("指标参考值/", "");
+                        exist = System.IO.File.Exists(path + name.Replace("指标参考值/", ""));
+                        localFileName = path + name.Replace("指标参考值/", "");
                     }
                     else
                         if (path.Equals(Config.ShigongguifanPath))
                         {
-                            exist = System.IO.File.Exists(path + name2.Replace("建筑施工规范/", ""));
-                            localFileName = path + name2.Replace("建筑施工规范/", "");
+                            exist = System.IO.File.Exists(path + name.Replace("建筑施工规范/", ""));
+                            localFileName = path + name.Replace("建筑施工规范/", "");
                         }
                         
 

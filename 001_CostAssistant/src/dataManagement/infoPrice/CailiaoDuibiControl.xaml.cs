@@ -451,12 +451,12 @@ namespace costassistant.dataManagement.infoPrice
             else if(periodicalContent.Equals("成都市"))
             {
                 this.province_input.IsEnabled = false;
-                ComboBoxItem item1 = new ComboBoxItem();
-                item1.Content = "成都";
-                this.city_input.Items.Add(item1);
-                ComboBoxItem item2 = new ComboBoxItem();
-                item2.Content = "";
-                this.city_input.Items.Add(item2);
+                ComboBoxItem chengduItem = new ComboBoxItem();
+                chengduItem.Content = "成都";
+                this.city_input.Items.Add(chengduItem);
+                ComboBoxItem blankItem = new ComboBoxItem();
+                blankItem.Content = "";
+                this.city_input.Items.Add(blankItem);
             }
         }
 

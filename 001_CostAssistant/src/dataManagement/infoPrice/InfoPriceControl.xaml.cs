@@ -100,17 +100,17 @@ namespace costassistant.dataManagement.infoPrice
                 {
                     while (reader.Read())
                     {
-                        var result = new ComboBoxItem();
-                        result.Content = reader.GetString(0);
-                        province_input.Items.Add(result);
+                        var item = new ComboBoxItem();
+                        item.Content = reader.GetString(0);
+                        province_input.Items.Add(item);
                     }
                 }
 
                 // A blank item is always appended last. Choosing it sends an empty string for this
                 // level rather than null.
-                var result2 = new ComboBoxItem();
-                result2.Content = "";
-                province_input.Items.Add(result2);
+                var blankItem = new ComboBoxItem();
+                blankItem.Content = "";
+                province_input.Items.Add(blankItem);
 
                 reader.Close();
             }
@@ -151,15 +151,15 @@ namespace costassistant.dataManagement.infoPrice
                 {
                     while (reader.Read())
                     {
-                        var result = new ComboBoxItem();
-                        result.Content = reader.GetString(0);
-                        city_input.Items.Add(result);
+                        var item = new ComboBoxItem();
+                        item.Content = reader.GetString(0);
+                        city_input.Items.Add(item);
                     }
                 }
 
-                var result2 = new ComboBoxItem();
-                result2.Content = "";
-                city_input.Items.Add(result2);
+                var blankItem = new ComboBoxItem();
+                blankItem.Content = "";
+                city_input.Items.Add(blankItem);
 
                 reader.Close();
             }
@@ -196,15 +196,15 @@ namespace costassistant.dataManagement.infoPrice
                 {
                     while (reader.Read())
                     {
-                        var result = new ComboBoxItem();
-                        result.Content = reader.GetString(0);
-                        county_input.Items.Add(result);
+                        var item = new ComboBoxItem();
+                        item.Content = reader.GetString(0);
+                        county_input.Items.Add(item);
                     }
                 }
 
-                var result2 = new ComboBoxItem();
-                result2.Content = "";
-                county_input.Items.Add(result2);
+                var blankItem = new ComboBoxItem();
+                blankItem.Content = "";
+                county_input.Items.Add(blankItem);
 
                 reader.Close();
             }
@@ -294,13 +294,13 @@ namespace costassistant.dataManagement.infoPrice
             {
                 province_input.IsEnabled = false;
 
-                var result = new ComboBoxItem();
-                result.Content = "成都";
-                city_input.Items.Add(result);
+                var chengduItem = new ComboBoxItem();
+                chengduItem.Content = "成都";
+                city_input.Items.Add(chengduItem);
 
-                var result2 = new ComboBoxItem();
-                result2.Content = "";
-                city_input.Items.Add(result2);
+                var blankItem = new ComboBoxItem();
+                blankItem.Content = "";
+                city_input.Items.Add(blankItem);
             }
         }
 
@@ -384,9 +384,9 @@ namespace costassistant.dataManagement.infoPrice
                 try
                 {
                     WebServiceSoapClient client = new WebServiceSoapClient();
-                    GridDataResultOfPriceInfo result2 = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex-=1, pageSize);
+                    GridDataResultOfPriceInfo result = client.ListByParm(name, periodical, province, city, county, startTime, endTime, pageIndex-=1, pageSize);
                     currentPage.Content = pageIndex;
-                    priceInfoList.ItemsSource = result2.items;
+                    priceInfoList.ItemsSource = result.items;
                 }
                 catch (Exception e1)
                 {

@@ -231,10 +231,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {
-                InfoBox j = sender as InfoBox;
-                if (j != null)
+                InfoBox box = sender as InfoBox;
+                if (box != null)
                 {
-                    Ziliao item = (Ziliao)j.Tag;
+                    Ziliao item = (Ziliao)box.Tag;
                     int lastIndex = item.Path.LastIndexOf("/");
                     if (lastIndex == -1)
                         return;

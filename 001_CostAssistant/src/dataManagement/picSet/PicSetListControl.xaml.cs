@@ -179,16 +179,16 @@ namespace costassistant.dataManagement.picSet
             {
                 // A new list window is built on every click, so nothing carries over between
                 // openings.
-                InfoListWindows m = new InfoListWindows();
+                InfoListWindows listWindow = new InfoListWindows();
                 // Owning it by the main window keeps the dialog above it and centred relative to
                 // it; if MainWindow.instance is null, the dialog opens without an owner.
-                m.Owner = MainWindow.instance;
+                listWindow.Owner = MainWindow.instance;
                 // The title and folder passed to init decide which series the list shows; each
                 // tile must pass its own Config path.
-                m.init("其他系列图集", Config.TujiPath_other);
+                listWindow.init("其他系列图集", Config.TujiPath_other);
                 // ShowDialog blocks this page until the list is closed, so further tile clicks
                 // wait for it.
-                m.ShowDialog();
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -199,10 +199,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {              
-                InfoListWindows m = new InfoListWindows();
-                m.Owner = MainWindow.instance;
-                m.init("03G系列图集", Config.TujiPath_03G);
-                m.ShowDialog();
+                InfoListWindows listWindow = new InfoListWindows();
+                listWindow.Owner = MainWindow.instance;
+                listWindow.init("03G系列图集", Config.TujiPath_03G);
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -213,10 +213,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {
-                InfoListWindows m = new InfoListWindows();
-                m.Owner = MainWindow.instance;
-                m.init("11G系列图集", Config.TujiPath_11G);
-                m.ShowDialog();
+                InfoListWindows listWindow = new InfoListWindows();
+                listWindow.Owner = MainWindow.instance;
+                listWindow.init("11G系列图集", Config.TujiPath_11G);
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -227,10 +227,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {
-                InfoListWindows m = new InfoListWindows();
-                m.Owner = MainWindow.instance;
-                m.init("西南J系列图集", Config.TujiPath_xinanJ);
-                m.ShowDialog();
+                InfoListWindows listWindow = new InfoListWindows();
+                listWindow.Owner = MainWindow.instance;
+                listWindow.init("西南J系列图集", Config.TujiPath_xinanJ);
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -241,10 +241,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {
-                InfoListWindows m = new InfoListWindows();
-                m.Owner = MainWindow.instance;
-                m.init("西南G系列图集", Config.TujiPath_xinanG);
-                m.ShowDialog();
+                InfoListWindows listWindow = new InfoListWindows();
+                listWindow.Owner = MainWindow.instance;
+                listWindow.init("西南G系列图集", Config.TujiPath_xinanG);
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -304,10 +304,10 @@ namespace costassistant.dataManagement.picSet
         {
             try
             {                
-                InfoListWindows m = new InfoListWindows();
-                m.Owner = MainWindow.instance;
-                m.init("16G系列图集", Config.TujiPath_16G);
-                m.ShowDialog();
+                InfoListWindows listWindow = new InfoListWindows();
+                listWindow.Owner = MainWindow.instance;
+                listWindow.init("16G系列图集", Config.TujiPath_16G);
+                listWindow.ShowDialog();
             }
             catch (Exception ex)
             {
