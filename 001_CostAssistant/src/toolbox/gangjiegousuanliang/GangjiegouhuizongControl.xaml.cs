@@ -117,8 +117,8 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 {
                     gatherByType_memberData.RemoveAt(0);
                 }
-                int i_byName = gatherByName_memberData.Count();
-                for (int i = 0; i < i_byName; i++)
+                int byNameCount = gatherByName_memberData.Count();
+                for (int i = 0; i < byNameCount; i++)
                 {
                     gatherByName_memberData.RemoveAt(0);
                 }
@@ -182,8 +182,8 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 {
                     gatherByType_memberData.RemoveAt(0);
                 }
-                int i_byName = gatherByName_memberData.Count();
-                for (int i = 0; i < i_byName; i++)
+                int byNameCount = gatherByName_memberData.Count();
+                for (int i = 0; i < byNameCount; i++)
                 {
                     gatherByName_memberData.RemoveAt(0);
                 }
@@ -241,7 +241,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 // Reads GongchengjisuangaoControl.memberData anew, shadowing the static field, so
                 // this grouping sees the current collection reference.
                 ObservableCollection<GangJieGouJiSuan> memberData = GongchengjisuangaoControl.memberData;
-                ObservableCollection<GatherGangjiegou> gguddgujh = new ObservableCollection<GatherGangjiegou>();
+                ObservableCollection<GatherGangjiegou> gatherBySize_memberData = new ObservableCollection<GatherGangjiegou>();
                 Hashtable ht = new Hashtable();
                 if (memberData.Count > 0)
                 {
@@ -271,9 +271,9 @@ namespace costassistant.toolbox.gangjiegousuanliang
                 }
                 foreach (DictionaryEntry de in ht)
                 {
-                    gguddgujh.Add(((GatherGangjiegou)de.Value));
+                    gatherBySize_memberData.Add(((GatherGangjiegou)de.Value));
                 }
-                bySizeData.ItemsSource = gguddgujh;
+                bySizeData.ItemsSource = gatherBySize_memberData;
             }
             catch (Exception ex)
             {
@@ -295,7 +295,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
             try
             {
                 string tmpFileName = null;
-                string tmpFile = null;
+                string templateFile = null;
                 // Checked in name, size, type order. The grouping handlers keep only one panel
                 // Visible at a time.
                 if (byNameData_Panel.Visibility == Visibility.Visible)
@@ -303,19 +303,19 @@ namespace costassistant.toolbox.gangjiegousuanliang
                     // Ticks give each temporary file a distinct name, so FileMode.OpenOrCreate
                     // below always starts from a new file.
                     tmpFileName = Config.ExcelTempFilePath + "\\钢结构按名称汇总模板" + DateTime.Now.Ticks + ".xls";
-                    tmpFile = Config.ExcelTemplatePath + "\\钢结构按名称汇总模板.xls";
+                    templateFile = Config.ExcelTemplatePath + "\\钢结构按名称汇总模板.xls";
                     data = (ObservableCollection<GatherGangjiegou>)byNameData.ItemsSource;
                 }
                 else if (bySizeData_Panel.Visibility == Visibility.Visible)
                 {
                     tmpFileName = Config.ExcelTempFilePath + "\\钢结构按规格汇总模板" + DateTime.Now.Ticks + ".xls";
-                    tmpFile = Config.ExcelTemplatePath + "\\钢结构按规格汇总模板.xls";
+                    templateFile = Config.ExcelTemplatePath + "\\钢结构按规格汇总模板.xls";
                     data = (ObservableCollection<GatherGangjiegou>)bySizeData.ItemsSource;
                 }
                 else if (byTypeData_Panel.Visibility == Visibility.Visible)
                 {
                     tmpFileName = Config.ExcelTempFilePath + "\\钢结构按型号汇总模板" + DateTime.Now.Ticks + ".xls";
-                    tmpFile = Config.ExcelTemplatePath + "\\钢结构按型号汇总模板.xls";
+                    templateFile = Config.ExcelTemplatePath + "\\钢结构按型号汇总模板.xls";
                     data = (ObservableCollection<GatherGangjiegou>)byTypeData.ItemsSource;
                 }
                 else
@@ -330,11 +330,11 @@ namespace costassistant.toolbox.gangjiegousuanliang
                     MessageBox.Show("没有数据可导出");
                     return;
                 }
-                if (!string.IsNullOrEmpty(tmpFile))
+                if (!string.IsNullOrEmpty(templateFile))
                 {
                     NPOI.SS.UserModel.IWorkbook wk = null;
-                    string extension = System.IO.Path.GetExtension(tmpFile);
-                    fs = new FileStream(tmpFile, FileMode.Open, FileAccess.Read);
+                    string extension = System.IO.Path.GetExtension(templateFile);
+                    fs = new FileStream(templateFile, FileMode.Open, FileAccess.Read);
                     // The template paths above always end in .xls, so the HSSF branch is the one
                     // taken.
                     if (extension.Equals(".xls"))
@@ -362,41 +362,41 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         // template's header. Entry i goes to row i + 2 and is numbered i + 1 in
                         // column 0, so the first entry lands on row 2 numbered 1.
                         NPOI.SS.UserModel.IRow cellRows = tmpSheet.CreateRow(i + 2);
-                        NPOI.SS.UserModel.ICell cell212 = cellRows.CreateCell(j++);
-                        cell212.CellStyle = cellStyle;
-                        cell212.SetCellValue(i + 1);
-                        NPOI.SS.UserModel.ICell cell213 = cellRows.CreateCell(j++);
-                        cell213.CellStyle = cellStyle;
-                        cell213.SetCellValue(Convert.ToString(data[i].flag));
-                        cell213.CellStyle.BorderBottom = BorderStyle.Thin;
-                        cell213.CellStyle.BorderTop = BorderStyle.Thin;
-                        cell213.CellStyle.BorderRight = BorderStyle.Thin;
-                        cell213.CellStyle.BorderLeft = BorderStyle.Thin;
-                        cell213.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
-                        cell213.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-                        NPOI.SS.UserModel.ICell cell21c = cellRows.CreateCell(j++);
-                        cell21c.CellStyle = cellStyle;
+                        NPOI.SS.UserModel.ICell serialNumberCell = cellRows.CreateCell(j++);
+                        serialNumberCell.CellStyle = cellStyle;
+                        serialNumberCell.SetCellValue(i + 1);
+                        NPOI.SS.UserModel.ICell flagCell = cellRows.CreateCell(j++);
+                        flagCell.CellStyle = cellStyle;
+                        flagCell.SetCellValue(Convert.ToString(data[i].flag));
+                        flagCell.CellStyle.BorderBottom = BorderStyle.Thin;
+                        flagCell.CellStyle.BorderTop = BorderStyle.Thin;
+                        flagCell.CellStyle.BorderRight = BorderStyle.Thin;
+                        flagCell.CellStyle.BorderLeft = BorderStyle.Thin;
+                        flagCell.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                        flagCell.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+                        NPOI.SS.UserModel.ICell goujianzhongliangCell = cellRows.CreateCell(j++);
+                        goujianzhongliangCell.CellStyle = cellStyle;
                         // Totals are written as text via Convert.ToString, so Excel holds them as
                         // strings, not numbers.
-                        cell21c.SetCellValue(Convert.ToString(data[i].goujianzhongliang));
-                        cell21c.CellStyle.BorderBottom = BorderStyle.Thin;
-                        cell21c.CellStyle.BorderTop = BorderStyle.Thin;
-                        cell21c.CellStyle.BorderRight = BorderStyle.Thin;
-                        cell21c.CellStyle.BorderLeft = BorderStyle.Thin;
-                        NPOI.SS.UserModel.ICell cell2lu = cellRows.CreateCell(j++);
-                        cell2lu.CellStyle = cellStyle;
-                        cell2lu.SetCellValue(Convert.ToString(data[i].youqi));
-                        cell2lu.CellStyle.BorderBottom = BorderStyle.Thin;
-                        cell2lu.CellStyle.BorderTop = BorderStyle.Thin;
-                        cell2lu.CellStyle.BorderRight = BorderStyle.Thin;
-                        cell2lu.CellStyle.BorderLeft = BorderStyle.Thin;
-                        NPOI.SS.UserModel.ICell cell1gu = cellRows.CreateCell(j++);
-                        cell1gu.CellStyle = cellStyle;
-                        cell1gu.SetCellValue(Convert.ToString(data[i].comment));
-                        cell1gu.CellStyle.BorderBottom = BorderStyle.Thin;
-                        cell1gu.CellStyle.BorderTop = BorderStyle.Thin;
-                        cell1gu.CellStyle.BorderRight = BorderStyle.Thin;
-                        cell1gu.CellStyle.BorderLeft = BorderStyle.Thin;
+                        goujianzhongliangCell.SetCellValue(Convert.ToString(data[i].goujianzhongliang));
+                        goujianzhongliangCell.CellStyle.BorderBottom = BorderStyle.Thin;
+                        goujianzhongliangCell.CellStyle.BorderTop = BorderStyle.Thin;
+                        goujianzhongliangCell.CellStyle.BorderRight = BorderStyle.Thin;
+                        goujianzhongliangCell.CellStyle.BorderLeft = BorderStyle.Thin;
+                        NPOI.SS.UserModel.ICell youqiCell = cellRows.CreateCell(j++);
+                        youqiCell.CellStyle = cellStyle;
+                        youqiCell.SetCellValue(Convert.ToString(data[i].youqi));
+                        youqiCell.CellStyle.BorderBottom = BorderStyle.Thin;
+                        youqiCell.CellStyle.BorderTop = BorderStyle.Thin;
+                        youqiCell.CellStyle.BorderRight = BorderStyle.Thin;
+                        youqiCell.CellStyle.BorderLeft = BorderStyle.Thin;
+                        NPOI.SS.UserModel.ICell commentCell = cellRows.CreateCell(j++);
+                        commentCell.CellStyle = cellStyle;
+                        commentCell.SetCellValue(Convert.ToString(data[i].comment));
+                        commentCell.CellStyle.BorderBottom = BorderStyle.Thin;
+                        commentCell.CellStyle.BorderTop = BorderStyle.Thin;
+                        commentCell.CellStyle.BorderRight = BorderStyle.Thin;
+                        commentCell.CellStyle.BorderLeft = BorderStyle.Thin;
                     }
 
                     //写入临时文件
@@ -412,10 +412,10 @@ namespace costassistant.toolbox.gangjiegousuanliang
                     sfdFile.Filter = @" excel files(*.xls)|*.xls|All files(*.*)|*.*";
                     if ((bool)sfdFile.ShowDialog())
                     {
-                        string fn9ilepath = sfdFile.FileName.ToString();
+                        string filePath = sfdFile.FileName.ToString();
                         // Passing true lets the copy replace a file the user chose to overwrite in
                         // the dialog.
-                        File.Copy(tmpFileName, fn9ilepath, true);
+                        File.Copy(tmpFileName, filePath, true);
                         MessageBox.Show("导出成功！");
                         // The temp file is removed only after a successful copy. When the dialog
                         // is cancelled, it remains in ExcelTempFilePath.
