@@ -26,7 +26,7 @@ namespace costassistant.toolbox.shizhengsuanliang
         /// One collection shared by every instance of this control, so the rows survive when the
         /// control is closed and opened again, and all instances show and edit the same list.
         /// </summary>
-        public static System.Collections.ObjectModel.ObservableCollection<OddCaculate> oddCuculateSet;
+        public static System.Collections.ObjectModel.ObservableCollection<OddCaculate> oddCaculateSet;
 
         /// <summary>
         /// Runs once per application domain and seeds 20 blank rows, so the grid opens with rows
@@ -34,14 +34,14 @@ namespace costassistant.toolbox.shizhengsuanliang
         /// </summary>
         static OddCaculateControl()
         {
-            oddCuculateSet = new System.Collections.ObjectModel.ObservableCollection<OddCaculate>();
+            oddCaculateSet = new System.Collections.ObjectModel.ObservableCollection<OddCaculate>();
 
             try
             {
 
                 for (int i = 1; i <= 20; i++)
                 {
-                    oddCuculateSet.Add(new OddCaculate());
+                    oddCaculateSet.Add(new OddCaculate());
                 }
 
 
@@ -66,9 +66,9 @@ namespace costassistant.toolbox.shizhengsuanliang
                 // Every row carries the same project name (see the TextChanged handler), so row 0
                 // is enough to restore the text box. Setting Text here fires TextChanged, which
                 // writes the name back to every row.
-                if (oddCuculateSet.Count > 0)
+                if (oddCaculateSet.Count > 0)
                 {
-                    projectName_input.Text = oddCuculateSet[0].projectName;
+                    projectName_input.Text = oddCaculateSet[0].projectName;
                 }
             }
             catch (System.Exception)
@@ -86,7 +86,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                 // message.
                 deleteNullRow();
 
-                if (oddCuculateSet.Count == 0)
+                if (oddCaculateSet.Count == 0)
                 {
                     MessageBox.Show("没有数据可导出!");
                     return;
@@ -133,7 +133,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                     // below leave the workbook's default style, and the template, as they are.
                     ICellStyle cellStyle = workbook.CreateCellStyle();
 
-                    for (int i = 0; i < oddCuculateSet.Count; i++)
+                    for (int i = 0; i < oddCaculateSet.Count; i++)
                     {
 
                         //开始的行数
@@ -169,13 +169,13 @@ namespace costassistant.toolbox.shizhengsuanliang
                         serialNumberCell.CellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
                         serialNumberCell.CellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
 
-                        oddProjectNameCell.SetCellValue(oddCuculateSet[i].oddProjectName);
-                        formulaCell.SetCellValue(oddCuculateSet[i].formula);
-                        unitCell.SetCellValue(oddCuculateSet[i].unit);
+                        oddProjectNameCell.SetCellValue(oddCaculateSet[i].oddProjectName);
+                        formulaCell.SetCellValue(oddCaculateSet[i].formula);
+                        unitCell.SetCellValue(oddCaculateSet[i].unit);
                         // quantity is a string, so the cell holds text, not a number.
-                        quantityCell.SetCellValue(oddCuculateSet[i].quantity);
-                        commentCell.SetCellValue(oddCuculateSet[i].comment);
-                        isCaculateCell.SetCellValue(oddCuculateSet[i].isCaculate);
+                        quantityCell.SetCellValue(oddCaculateSet[i].quantity);
+                        commentCell.SetCellValue(oddCaculateSet[i].comment);
+                        isCaculateCell.SetCellValue(oddCaculateSet[i].isCaculate);
 
 
 
@@ -338,7 +338,7 @@ namespace costassistant.toolbox.shizhengsuanliang
 
                 unitEnum.ItemsSource = unitList;
 
-                oddCaculateGrid.ItemsSource = oddCuculateSet;
+                oddCaculateGrid.ItemsSource = oddCaculateSet;
             }
             catch (System.Exception)
             {
@@ -356,7 +356,7 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
 
                 // This only rejects an empty list. Blank rows still reach the loop.
-                if (oddCuculateSet.Count <= 0)
+                if (oddCaculateSet.Count <= 0)
                 {
                     MessageBox.Show("没有数据可保存！");
                     return;
@@ -388,7 +388,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                     String id = null;
 
 
-                    for (int i = 0; i < oddCuculateSet.Count; i++)
+                    for (int i = 0; i < oddCaculateSet.Count; i++)
                     {
                         // The filter isDel = '否' means records marked deleted do not count as
                         // existing, so a matching row is inserted again. "is" also matches an
@@ -397,12 +397,12 @@ namespace costassistant.toolbox.shizhengsuanliang
                         cmd.Parameters.Clear();
                         cmd.Parameters.AddRange(new[]{
                      new System.Data.SQLite.SQLiteParameter("@projectName",  projectName_input.Text),
-                     new System.Data.SQLite.SQLiteParameter("@oddProjectName", oddCuculateSet[i].oddProjectName),
-                     new System.Data.SQLite.SQLiteParameter("@formula", oddCuculateSet[i].formula),
-                     new System.Data.SQLite.SQLiteParameter("@unit", oddCuculateSet[i].unit),
-                     new System.Data.SQLite.SQLiteParameter("@quantity", oddCuculateSet[i].quantity),
-                     new System.Data.SQLite.SQLiteParameter("@comment", oddCuculateSet[i].comment),
-                     new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCuculateSet[i].isCaculate),
+                     new System.Data.SQLite.SQLiteParameter("@oddProjectName", oddCaculateSet[i].oddProjectName),
+                     new System.Data.SQLite.SQLiteParameter("@formula", oddCaculateSet[i].formula),
+                     new System.Data.SQLite.SQLiteParameter("@unit", oddCaculateSet[i].unit),
+                     new System.Data.SQLite.SQLiteParameter("@quantity", oddCaculateSet[i].quantity),
+                     new System.Data.SQLite.SQLiteParameter("@comment", oddCaculateSet[i].comment),
+                     new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCaculateSet[i].isCaculate),
                      new System.Data.SQLite.SQLiteParameter("@userId", MainWindow.LoginUser.ID)
                 });
                         sqlData = cmd.ExecuteReader();
@@ -427,12 +427,12 @@ namespace costassistant.toolbox.shizhengsuanliang
                             cmd.Parameters.AddRange(new[]{
                      new System.Data.SQLite.SQLiteParameter("@id", id),
                      new System.Data.SQLite.SQLiteParameter("@projectName",  projectName_input.Text),
-                     new System.Data.SQLite.SQLiteParameter("@oddProjectName", oddCuculateSet[i].oddProjectName),
-                     new System.Data.SQLite.SQLiteParameter("@formula", oddCuculateSet[i].formula),
-                     new System.Data.SQLite.SQLiteParameter("@unit", oddCuculateSet[i].unit),
-                     new System.Data.SQLite.SQLiteParameter("@quantity", oddCuculateSet[i].quantity),
-                     new System.Data.SQLite.SQLiteParameter("@comment", oddCuculateSet[i].comment),
-                     new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCuculateSet[i].isCaculate),
+                     new System.Data.SQLite.SQLiteParameter("@oddProjectName", oddCaculateSet[i].oddProjectName),
+                     new System.Data.SQLite.SQLiteParameter("@formula", oddCaculateSet[i].formula),
+                     new System.Data.SQLite.SQLiteParameter("@unit", oddCaculateSet[i].unit),
+                     new System.Data.SQLite.SQLiteParameter("@quantity", oddCaculateSet[i].quantity),
+                     new System.Data.SQLite.SQLiteParameter("@comment", oddCaculateSet[i].comment),
+                     new System.Data.SQLite.SQLiteParameter("@isCaculate", oddCaculateSet[i].isCaculate),
                      new System.Data.SQLite.SQLiteParameter("@userId", MainWindow.LoginUser.ID)
                 });
                             cmd.ExecuteNonQuery();
@@ -543,7 +543,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                 // Adds five blank rows at the end of the list.
                 for (int i = 1; i <= 5; i++)
                 {
-                    oddCuculateSet.Add(new OddCaculate());
+                    oddCaculateSet.Add(new OddCaculate());
                 }
 
 
@@ -596,21 +596,21 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
                 System.Collections.ObjectModel.ObservableCollection<OddCaculate> removeList = new System.Collections.ObjectModel.ObservableCollection<OddCaculate>();
 
-                for (int i = 0; i < oddCuculateSet.Count; i++)
+                for (int i = 0; i < oddCaculateSet.Count; i++)
                 {
 
-                    if (String.IsNullOrWhiteSpace(oddCuculateSet[i].oddProjectName) && String.IsNullOrWhiteSpace(oddCuculateSet[i].formula) && String.IsNullOrWhiteSpace(oddCuculateSet[i].unit) && String.IsNullOrWhiteSpace(oddCuculateSet[i].comment) && String.IsNullOrWhiteSpace(oddCuculateSet[i].isCaculate))
+                    if (String.IsNullOrWhiteSpace(oddCaculateSet[i].oddProjectName) && String.IsNullOrWhiteSpace(oddCaculateSet[i].formula) && String.IsNullOrWhiteSpace(oddCaculateSet[i].unit) && String.IsNullOrWhiteSpace(oddCaculateSet[i].comment) && String.IsNullOrWhiteSpace(oddCaculateSet[i].isCaculate))
                     {
                         // Rows are collected first and removed afterwards. Removing while walking
                         // forward by index would skip the row after each removal.
-                        removeList.Add(oddCuculateSet[i]);
+                        removeList.Add(oddCaculateSet[i]);
                     }
 
                 }
 
                 foreach (var row in removeList)
                 {
-                    oddCuculateSet.Remove(row);
+                    oddCaculateSet.Remove(row);
 
                 }
             }
@@ -652,11 +652,11 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
                 // The count is taken before the loop because it shrinks with each RemoveAt. For
                 // example, 20 rows means 20 removals at index 0.
-                int totalCount = oddCuculateSet.Count;
+                int totalCount = oddCaculateSet.Count;
 
                 for (int i = 0; i < totalCount; i++)
                 {
-                    oddCuculateSet.RemoveAt(0);
+                    oddCaculateSet.RemoveAt(0);
 
 
                 }
@@ -726,7 +726,7 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
                 String projectName = projectName_input.Text;
 
-                foreach (var tmp in oddCuculateSet)
+                foreach (var tmp in oddCaculateSet)
                 {
                     tmp.projectName = projectName;
                 }
@@ -752,10 +752,10 @@ namespace costassistant.toolbox.shizhengsuanliang
                 // The new row is appended and then moved to the focused index, so it ends up
                 // directly above the focused row. With no focused row the index is -1 and Move
                 // throws, so the new row stays at the end.
-                int focusRow = oddCuculateSet.IndexOf((OddCaculate)oddCaculateGrid.GetFocusedRow());
+                int focusRow = oddCaculateSet.IndexOf((OddCaculate)oddCaculateGrid.GetFocusedRow());
                 OddCaculate odd = new OddCaculate();
-                oddCuculateSet.Add(odd);
-                oddCuculateSet.Move(oddCuculateSet.IndexOf(odd), focusRow);
+                oddCaculateSet.Add(odd);
+                oddCaculateSet.Move(oddCaculateSet.IndexOf(odd), focusRow);
 
 
 
@@ -782,7 +782,7 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
                 // With no focused row the cast gives null, and Remove(null) removes nothing.
                 OddCaculate o = (OddCaculate)oddCaculateGrid.GetFocusedRow();
-                oddCuculateSet.Remove(o);
+                oddCaculateSet.Remove(o);
             }
             catch (System.Exception)
             {
