@@ -7,7 +7,7 @@ namespace costassistant.toolbox.shizhengsuanliang
     {
         public int Compare(string guanjin1, string guanjin2)
         {
-            int a = 0;
+            int result = 0;
             try
             {
 
@@ -17,14 +17,14 @@ namespace costassistant.toolbox.shizhengsuanliang
                 int n1, n2;
                 bool p1 = int.TryParse(guanjin1.Length > 2 ? guanjin1.Substring(2) : null, out n1);
                 bool p2 = int.TryParse(guanjin2.Length > 2 ? guanjin2.Substring(2) : null, out n2);
-                a = p1 && p2 ? n1 - n2 : p1 != p2 ? (p1 ? -1 : 1) : string.CompareOrdinal(guanjin1, guanjin2);
+                result = p1 && p2 ? n1 - n2 : p1 != p2 ? (p1 ? -1 : 1) : string.CompareOrdinal(guanjin1, guanjin2);
 
             }
             catch (Exception e)
             {
 
             }
-            return a;
+            return result;
         }
     }
 }
