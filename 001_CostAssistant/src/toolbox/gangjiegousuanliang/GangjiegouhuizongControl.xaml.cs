@@ -131,7 +131,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         {
                             continue;
                         }
-                        GatherGangjiegou gangjiegou = new GatherGangjiegou();
+                        GatherGangjiegou gangjiegou;
                         if (ht.ContainsKey(memberData[i].name))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].name];
@@ -197,7 +197,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         {
                             continue;
                         }
-                        GatherGangjiegou gangjiegou = new GatherGangjiegou();
+                        GatherGangjiegou gangjiegou;
                         if (ht.ContainsKey(memberData[i].type))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].type];
@@ -252,7 +252,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                         {
                             continue;
                         }
-                        GatherGangjiegou gangjiegou = new GatherGangjiegou();
+                        GatherGangjiegou gangjiegou;
                         if (ht.ContainsKey(memberData[i].size))
                         {
                             gangjiegou = (GatherGangjiegou)ht[memberData[i].size];
@@ -412,7 +412,7 @@ namespace costassistant.toolbox.gangjiegousuanliang
                     sfdFile.Filter = @" excel files(*.xls)|*.xls|All files(*.*)|*.*";
                     if ((bool)sfdFile.ShowDialog())
                     {
-                        string filePath = sfdFile.FileName.ToString();
+                        string filePath = sfdFile.FileName;
                         // Passing true lets the copy replace a file the user chose to overwrite in
                         // the dialog.
                         File.Copy(tmpFileName, filePath, true);

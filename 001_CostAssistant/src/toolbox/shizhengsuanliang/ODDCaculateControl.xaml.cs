@@ -251,7 +251,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                     if (theDialog.ShowDialog() == true)
                     {
 
-                        string saveFilePath = theDialog.FileName.ToString();
+                        string saveFilePath = theDialog.FileName;
                         // Overwrite is true, so choosing an existing file replaces it. The temp
                         // file is deleted only after the copy succeeds.
                         File.Copy(tempFilePath, saveFilePath, true);

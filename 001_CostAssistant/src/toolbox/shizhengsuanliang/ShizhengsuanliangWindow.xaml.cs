@@ -208,9 +208,7 @@ namespace costassistant.toolbox.shizhengsuanliang
         {
             try
             {
-                if (instance != null)
-                { }
-                else
+                if (instance == null)
                     instance = new ShizhengsuanliangWindow();
             }
             catch (Exception ex)
@@ -327,7 +325,7 @@ namespace costassistant.toolbox.shizhengsuanliang
                     break;
             }
 
-            return (IntPtr)0;
+            return IntPtr.Zero;
         }
 
         /// <summary>

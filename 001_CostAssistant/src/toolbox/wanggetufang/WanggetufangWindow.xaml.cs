@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using costassistant.toolbox.wanggetufang;
 
 namespace costassistant.toolbox.wanggetufang
 {
@@ -148,7 +147,7 @@ namespace costassistant.toolbox.wanggetufang
                     // DragMove is queued on the dispatcher instead of called inside the mouse
                     // handler. It only works while the left button is held, which is checked when
                     // the move is queued and again when it runs.
-                    this.Dispatcher.BeginInvoke(new Action(() => { if (Mouse.LeftButton == MouseButtonState.Pressed) this.DragMove(); }), new object[0]);
+                    this.Dispatcher.BeginInvoke(new Action(() => { if (Mouse.LeftButton == MouseButtonState.Pressed) this.DragMove(); }));
                 }
             }
             catch (Exception)
