@@ -726,9 +726,9 @@ namespace costassistant.toolbox.shizhengsuanliang
             {
                 String projectName = projectName_input.Text;
 
-                foreach (var tmp in oddCaculateSet)
+                foreach (var row in oddCaculateSet)
                 {
-                    tmp.projectName = projectName;
+                    row.projectName = projectName;
                 }
 
 
