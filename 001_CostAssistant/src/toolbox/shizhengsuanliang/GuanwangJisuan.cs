@@ -26,8 +26,8 @@ namespace costassistant.toolbox.shizhengsuanliang
         {
             string lx = g.jichuleixing ?? "";
             string jiao = lx.Length > 2 ? lx.Substring(2) : "";
-            C c = GuanwangShuju.C.Find(x => x.guanjing == g.guanjing);
-            A a = GuanwangShuju.A.Find(x => x.guanjing == g.guanjing);
+            JichuTiji c = GuanwangShuju.C.Find(x => x.guanjing == g.guanjing);
+            JichuMuban a = GuanwangShuju.A.Find(x => x.guanjing == g.guanjing);
             Bihou b = GuanwangShuju.Bihou.Find(x => x.guanjing == g.guanjing);
             bool jichu = lx.StartsWith("砂石") || lx.StartsWith("砼基") || lx == "满包360";
             bool dingguan = lx == "顶管";

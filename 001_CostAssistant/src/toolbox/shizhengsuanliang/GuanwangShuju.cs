@@ -33,7 +33,7 @@ namespace costassistant.toolbox.shizhengsuanliang
     static class GuanwangShuju
     {
         // C: 管径, 砂石基础 90° 120° 150° 180°, 混凝土基础 90° 120° 150° 180° (m³/m)
-        public static readonly List<C> C = new List<C>
+        public static readonly List<JichuTiji> C = new List<JichuTiji>
         {
             c("DN100", 0.059, 0.062, 0.066, 0.070, 0.041, 0.045, 0.048, 0.052),
             c("DN150", 0.069, 0.074, 0.079, 0.084, 0.049, 0.054, 0.059, 0.064),
@@ -66,7 +66,7 @@ namespace costassistant.toolbox.shizhengsuanliang
         };
 
         // A: 管径, 混凝土基础模板 90° 120° 150° 180°, 满包 360° 模板 (m²/m)
-        public static readonly List<A> A = new List<A>
+        public static readonly List<JichuMuban> A = new List<JichuMuban>
         {
             a("DN100", 0.244, 0.275, 0.311, 0.350, 0.700),
             a("DN150", 0.259, 0.300, 0.348, 0.400, 0.800),
@@ -153,14 +153,14 @@ namespace costassistant.toolbox.shizhengsuanliang
             return jichuleixing.StartsWith("砂石") ? (Dw <= 1.0 ? 0.15 : 0.2) : jichuA(D);
         }
 
-        private static C c(string guanjing, double s90, double s120, double s150, double s180, double t90, double t120, double t150, double t180)
+        private static JichuTiji c(string guanjing, double s90, double s120, double s150, double s180, double t90, double t120, double t150, double t180)
         {
-            return new C { guanjing = guanjing, shashi90 = s90, shashi120 = s120, shashi150 = s150, shashi180 = s180, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180 };
+            return new JichuTiji { guanjing = guanjing, shashi90 = s90, shashi120 = s120, shashi150 = s150, shashi180 = s180, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180 };
         }
 
-        private static A a(string guanjing, double t90, double t120, double t150, double t180, double manbao360)
+        private static JichuMuban a(string guanjing, double t90, double t120, double t150, double t180, double manbao360)
         {
-            return new A { guanjing = guanjing, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180, manbao360 = manbao360 };
+            return new JichuMuban { guanjing = guanjing, tongji90 = t90, tongji120 = t120, tongji150 = t150, tongji180 = t180, manbao360 = manbao360 };
         }
 
         private static Bihou b(string guanjing, double? gangtong, double? itong, double? iitong, double? zhutieguan, double? gangguanDw = null)

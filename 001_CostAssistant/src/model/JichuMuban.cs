@@ -7,7 +7,7 @@ namespace costassistant.model
     /// must have a serializable type.
     /// </summary>
     [System.Serializable]
-    public class A
+    public class JichuMuban
     {
         /// <summary>
         /// 管径

@@ -7,7 +7,7 @@ namespace costassistant.model
     /// field changes the serialized member names.
     /// </summary>
     [Serializable]
-    public class C
+    public class JichuTiji
     {
         /// <summary>
         /// guanjing is text, so ordering entries by it compares characters, not numbers.
