@@ -14,23 +14,23 @@ namespace costassistant.model
         /// </summary>
         public string guanjing { get; set; }
         /// <summary>
-        /// 90度弯头数量
+        /// 砼基90° 模板 (m²/m)
         /// </summary>
         public double? tongji90 { get; set; }
         /// <summary>
-        /// 120度弯头数量
+        /// 砼基120° 模板 (m²/m)
         /// </summary>
         public double? tongji120 { get; set; }
         /// <summary>
-        /// 150度弯头数量
+        /// 砼基150° 模板 (m²/m)
         /// </summary>
         public double? tongji150 { get; set; }
         /// <summary>
-        /// 180度弯头数量
+        /// 砼基180° 模板 (m²/m)
         /// </summary>
         public double? tongji180 { get; set; }
         /// <summary>
-        /// 马鞍弯头数量
+        /// 满包360° 模板 (m²/m)
         /// </summary>
         public double? manbao360 { get; set; }
         /// <summary>
