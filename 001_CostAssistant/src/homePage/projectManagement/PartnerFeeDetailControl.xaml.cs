@@ -72,8 +72,7 @@ namespace costassistant.homePage.projectManagement
 
                     // SelectedItem is cast without a check; with no selection the cast yields
                     // null, Content throws, and the catch below shows the error.
-                    ComboBox select = yearSelection_input;
-                    ComboBoxItem item = (ComboBoxItem)select.SelectedItem;
+                    ComboBoxItem item = (ComboBoxItem)yearSelection_input.SelectedItem;
                     string value = item.Content.ToString();
                     if (String.IsNullOrWhiteSpace(value))
                     {
@@ -195,8 +194,7 @@ namespace costassistant.homePage.projectManagement
                     }
                     fs.Close();
                     ISheet sheet = wk.GetSheet("sheet1");
-                    ComboBox select = yearSelection_input;
-                    ComboBoxItem item = (ComboBoxItem)select.SelectedItem;
+                    ComboBoxItem item = (ComboBoxItem)yearSelection_input.SelectedItem;
                     string value = item.Content.ToString();
                     var cellRow2 = sheet.GetRow(1).GetCell(1);
                     cellRow2.SetCellValue(value);

@@ -95,8 +95,7 @@ namespace costassistant.homePage.projectManagement
                 String sql;
                 // Precondition: a year item must be selected. With none selected, reading its
                 // Content throws and the error is shown in a message box.
-                ComboBox keyword_input = yearSelection_input as ComboBox;
-                ComboBoxItem currentUnitType = (ComboBoxItem)keyword_input.SelectedItem;
+                ComboBoxItem currentUnitType = (ComboBoxItem)yearSelection_input.SelectedItem;
                 string currentUnit = currentUnitType.Content.ToString();
 
                 // A blank year drops the date filter and lists the user's projects from every
@@ -198,8 +197,7 @@ namespace costassistant.homePage.projectManagement
                     // created.
                     ISheet sheet1 = workbook.GetSheet("sheet1");
 
-                    ComboBox keyword_input = yearSelection_input as ComboBox;
-                    ComboBoxItem currentUnitType = (ComboBoxItem)keyword_input.SelectedItem;
+                    ComboBoxItem currentUnitType = (ComboBoxItem)yearSelection_input.SelectedItem;
                     string currentUnit = currentUnitType.Content.ToString();
                     IRow dateRow = sheet1.GetRow(1);
                     ICell dateRowCell = dateRow.GetCell(1);
