@@ -157,10 +157,10 @@ namespace costassistant.homePage.projectManagement
         {
             try
             {
-                Label register_ = (Label)sender;
+                Label label = (Label)sender;
                 ImageBrush b = new ImageBrush();
                 b.ImageSource = new BitmapImage(new Uri(@"img\btbg_xuanzhong1.png", UriKind.Relative));
-                register_.Background = b;
+                label.Background = b;
 
             }
             catch (Exception err)
@@ -174,10 +174,10 @@ namespace costassistant.homePage.projectManagement
         {
             try
             {
-                Label register_ = (Label)sender;
+                Label label = (Label)sender;
                 ImageBrush b = new ImageBrush();
                 b.ImageSource = new BitmapImage(new Uri(@"img\btbg.png", UriKind.Relative));
-                register_.Background = b;
+                label.Background = b;
             }
             catch (Exception err)
             { }

@@ -196,10 +196,10 @@ namespace costassistant.homePage.projectManagement
                     ISheet sheet = wk.GetSheet("sheet1");
                     ComboBoxItem item = (ComboBoxItem)yearSelection_input.SelectedItem;
                     string value = item.Content.ToString();
-                    var cellRow2 = sheet.GetRow(1).GetCell(1);
-                    cellRow2.SetCellValue(value);
-                    var cellRow4 = sheet.GetRow(2).GetCell(0);
-                    cellRow4.SetCellValue(heji.Content.ToString());
+                    var yearCell = sheet.GetRow(1).GetCell(1);
+                    yearCell.SetCellValue(value);
+                    var hejiCell = sheet.GetRow(2).GetCell(0);
+                    hejiCell.SetCellValue(heji.Content.ToString());
                     // The data cells share one style of their own, so their borders and centring
                     // leave the workbook's default style, and the cells that use it, as they are.
                     ICellStyle dataStyle = wk.CreateCellStyle();

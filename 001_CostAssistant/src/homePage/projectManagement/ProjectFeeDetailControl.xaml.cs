@@ -95,12 +95,12 @@ namespace costassistant.homePage.projectManagement
                 String sql;
                 // Precondition: a year item must be selected. With none selected, reading its
                 // Content throws and the error is shown in a message box.
-                ComboBoxItem currentUnitType = (ComboBoxItem)yearSelection_input.SelectedItem;
-                string currentUnit = currentUnitType.Content.ToString();
+                ComboBoxItem selectedYearItem = (ComboBoxItem)yearSelection_input.SelectedItem;
+                string selectedYear = selectedYearItem.Content.ToString();
 
                 // A blank year drops the date filter and lists the user's projects from every
                 // year.
-                if (String.IsNullOrWhiteSpace(currentUnit))
+                if (String.IsNullOrWhiteSpace(selectedYear))
                 {
                     sql = "select T_Project.Name, Consigner, Unit, T_InfoType.Name, ContractAmount, CommitDate, Text, Mark, Payment, ContractAmount - Payment as unback " +
                            "from T_Project, T_InfoType where T_Project.DataType = T_InfoType.ID and T_Project.IsDel = '否' and T_InfoType.IsDel = '否' and T_Project.UserId = @userId" +
@@ -109,7 +109,7 @@ namespace costassistant.homePage.projectManagement
                 else
                 {
                     // Non-numeric content makes int.Parse throw, and the catch below reports it.
-                    int year = int.Parse(currentUnit);
+                    int year = int.Parse(selectedYear);
                     sql = "select T_Project.Name, Consigner, Unit, T_InfoType.Name, ContractAmount, CommitDate, Text, Mark, Payment, ContractAmount - Payment as unback " +
                            "from T_Project, T_InfoType where T_Project.DataType = T_InfoType.ID and T_Project.IsDel = '否' and T_InfoType.IsDel = '否' and T_Project.UserId = @userId" +
                            " and T_InfoType.UserID = @userId and T_Project.CommitDate LIKE @commitYear ORDER BY CommitDate ASC";
@@ -197,13 +197,13 @@ namespace costassistant.homePage.projectManagement
                     // created.
                     ISheet sheet1 = workbook.GetSheet("sheet1");
 
-                    ComboBoxItem currentUnitType = (ComboBoxItem)yearSelection_input.SelectedItem;
-                    string currentUnit = currentUnitType.Content.ToString();
+                    ComboBoxItem selectedYearItem = (ComboBoxItem)yearSelection_input.SelectedItem;
+                    string selectedYear = selectedYearItem.Content.ToString();
                     IRow dateRow = sheet1.GetRow(1);
                     ICell dateRowCell = dateRow.GetCell(1);
                     // Row 1, column 1 (cell B2) receives the selected year. Row 2, column 0 (cell
                     // A3) receives the totals line.
-                    dateRowCell.SetCellValue(currentUnit);
+                    dateRowCell.SetCellValue(selectedYear);
 
                     IRow caculateRow = sheet1.GetRow(2);
                     ICell caculateRowCell = caculateRow.GetCell(0);
@@ -368,12 +368,12 @@ namespace costassistant.homePage.projectManagement
         {
             try
             {
-                ComboBox keyword_input = sender as ComboBox;
-                ComboBoxItem currentUnitType = (ComboBoxItem)keyword_input.SelectedItem;
-                string currentUnit = currentUnitType.Content.ToString();
+                ComboBox yearBox = sender as ComboBox;
+                ComboBoxItem selectedYearItem = (ComboBoxItem)yearBox.SelectedItem;
+                string selectedYear = selectedYearItem.Content.ToString();
                 // The label and grid follow the newly chosen year. Totals must be recalculated
                 // after the reload because they read memberData.
-                currentYear.Content = "当前年份：" + currentUnit;
+                currentYear.Content = "当前年份：" + selectedYear;
                 InitializeData();
                 caculateHeji();
             }
