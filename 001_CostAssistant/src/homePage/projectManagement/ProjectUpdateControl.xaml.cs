@@ -376,8 +376,7 @@ namespace costassistant.homePage.projectManagement
                         // A new category gets a 32-character hex id ("N" format, no dashes), the
                         // same form used for project, partner and mapping ids.
                         dataTypeId = Guid.NewGuid().ToString("N");
-                        string q_in = "insert into T_InfoType values(@dataTypeId, @dataType, @userId, @isDel)";
-                        cmd.CommandText = q_in;
+                        cmd.CommandText = "insert into T_InfoType values(@dataTypeId, @dataType, @userId, @isDel)";
                         cmd.Parameters.AddRange(new[]{
                             new SQLiteParameter("@dataTypeId",dataTypeId),
                             new SQLiteParameter("@dataType",dataType),
@@ -420,11 +419,10 @@ namespace costassistant.homePage.projectManagement
                             }
                             // Each kept row gets a new T_ProjectUser record, even when a partner
                             // with the same name already exists.
-                            String partenerId = Guid.NewGuid().ToString("N");
-                            String q2_in = "insert into T_ProjectUser values(@partnerId, @partnerName, @userid, @isDel)";
-                            cmd.CommandText = q2_in;
+                            String partnerId = Guid.NewGuid().ToString("N");
+                            cmd.CommandText = "insert into T_ProjectUser values(@partnerId, @partnerName, @userid, @isDel)";
                             cmd.Parameters.AddRange(new[]{
-                                    new SQLiteParameter("@partnerId",partenerId),
+                                    new SQLiteParameter("@partnerId",partnerId),
                                     new SQLiteParameter("@partnerName",projectPartnerList[i].partnerName),
 			                        new SQLiteParameter("@userid",MainWindow.LoginUser.ID),
                                     new SQLiteParameter("@isDel","否")});
@@ -432,12 +430,11 @@ namespace costassistant.homePage.projectManagement
                             cmd.ExecuteNonQuery();
 
                             String mappingId = Guid.NewGuid().ToString("N");
-                            String q3_in = "insert into T_ProjectUserMapping values(@mappingid, @project, @projectUser, @type, @flag, @cost, @state, @userid, @isDel, @payment)";
-                            cmd.CommandText = q3_in;
+                            cmd.CommandText = "insert into T_ProjectUserMapping values(@mappingid, @project, @projectUser, @type, @flag, @cost, @state, @userid, @isDel, @payment)";
                             cmd.Parameters.AddRange(new[]{
                                     new SQLiteParameter("@mappingid",mappingId),
                                     new SQLiteParameter("@project",projectID),
-			                        new SQLiteParameter("@projectUser",partenerId),
+			                        new SQLiteParameter("@projectUser",partnerId),
                                     new SQLiteParameter("@type","合伙人"),
                                     new SQLiteParameter("@flag","第"+(i+1)+"负责人"),
                                     new SQLiteParameter("@cost",projectPartnerList[i].partnerCost),
