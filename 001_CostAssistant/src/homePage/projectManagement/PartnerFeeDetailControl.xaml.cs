@@ -294,11 +294,11 @@ namespace costassistant.homePage.projectManagement
                     }
                     // OpenOrCreate does not truncate; the tick-stamped name keeps an older, longer
                     // file from leaving trailing bytes.
-                    using (FileStream fs3 = new System.IO.FileStream(filePath, System.IO.FileMode.OpenOrCreate))
+                    using (FileStream saveStream = new System.IO.FileStream(filePath, System.IO.FileMode.OpenOrCreate))
                     {
-                        wk.Write(fs3);
-                        fs3.Flush();
-                        fs3.Close();
+                        wk.Write(saveStream);
+                        saveStream.Flush();
+                        saveStream.Close();
                     }
 
           
